@@ -5,7 +5,7 @@ namespace EvviRex.AF2Utils
 {
     public class TerrainLevel
     {
-        public static string GetName(int level, Vector3d pos)
+        public static string GetName(int level, Vector3D pos)
         {
             // Shifts longitude by 180 so indices start at zero; positions below -180 give negative
             // indices.

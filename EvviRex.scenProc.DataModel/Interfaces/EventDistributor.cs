@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace EvviRex.Interfaces
+{
+    /// <summary>
+    /// Joins the components of a program: the log events, progress and reload requests that
+    /// registered components raise are handed to every registered component that receives them.
+    /// </summary>
+    public class EventDistributor
+    {
+        public static EventDistributor Instance { get; } = new EventDistributor();
+
+        private readonly List<object> components = new List<object>();
+
+        public void RegisterComponent(object component)
+        {
+            lock (components)
+            {
+                if (components.Contains(component))
+                    return;
+                components.Add(component);
+            }
+            if (component is ITransmitEventLogMessage logTransmitter)
+                logTransmitter.EventLogMessage += DistributeEventLogMessage;
+            if (component is ITransmitTriggerConfigurationReload reloadTransmitter)
+                reloadTransmitter.TriggerConfigurationReload += DistributeConfigurationReload;
+        }
+
+        public void UnRegisterComponent(object component)
+        {
+            lock (components)
+            {
+                if (!components.Remove(component))
+                    return;
+            }
+            if (component is ITransmitEventLogMessage logTransmitter)
+                logTransmitter.EventLogMessage -= DistributeEventLogMessage;
+            if (component is ITransmitTriggerConfigurationReload reloadTransmitter)
+                reloadTransmitter.TriggerConfigurationReload -= DistributeConfigurationReload;
+        }
+
+        private List<T> Receivers<T>()
+        {
+            lock (components)
+            {
+                return components.OfType<T>().ToList();
+            }
+        }
+
+        public void DistributeEventLogMessage(string message, string sender, DateTime time, EventLogLevel level, string details)
+        {
+            foreach (var receiver in Receivers<ReceiveEventLogMessage>())
+                receiver.OnEventLogMessage(message, sender, time, level);
+        }
+
+        public void DistributeProgressMessage(double progress, string activity)
+        {
+            foreach (var receiver in Receivers<IReceiveProgressMessage>())
+                receiver.OnProgressMessage(progress, activity);
+        }
+
+        private void DistributeConfigurationReload(ConfigurationChange change)
+        {
+            foreach (var receiver in Receivers<IReceiveTriggerConfigurationReload>())
+                receiver.OnTriggerConfigurationReload(change);
+        }
+    }
+}
