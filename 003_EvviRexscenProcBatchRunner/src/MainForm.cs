@@ -303,7 +303,7 @@ namespace EvviRex.scenProcBatchRunner
                 DataContractSerializer d = new DataContractSerializer(typeof(List<Job>));
                 // This is written as List<Job> because the load path reads back with the same
                 // contract type, and the two must match.
-                d.WriteObject(s, batchRunner.JobsQueue);
+                d.WriteObject(s, batchRunner.JobsQueue.ToList());
                 s.Close();
                 scenProcBatchRunnerSettings.Default.LastQueueFile = dialog.FileName;
             }

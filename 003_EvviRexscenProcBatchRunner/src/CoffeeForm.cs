@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace EvviRex.scenProcBatchRunner
+{
+    public partial class CoffeeForm : Form
+    {
+        public CoffeeForm()
+        {
+            InitializeComponent();
+        }
+    }
+}

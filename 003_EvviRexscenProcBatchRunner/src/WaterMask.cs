@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using EvviRex.Geometry;
+
+namespace EvviRex.scenProcBatchRunner
+{
+    /// <summary>
+    /// The water mask of one LOD: a world map whose pixel rows are that LOD's tile rows (LOD n
+    /// has 2^(n+1) of them), so LOD 3 reads watermask_16 and LOD 10 watermask_2048; coarser LODs
+    /// use the smallest map and finer ones the largest. Blue pixels (blue above red and green)
+    /// are water; the blank placeholder maps have none, so excluding water keeps every tile.
+    /// </summary>
+    public class WaterMask
+    {
+        private readonly Bitmap mask;
+
+        public WaterMask(int lod)
+        {
+            int size = 1 << Math.Max(4, Math.Min(11, lod + 1));
+            mask = (Bitmap)WaterMaskResource.ResourceManager.GetObject("watermask_" + size);
+        }
+
+        public bool IsWater(Vector3D position)
+        {
+            int x = Math.Min(mask.Width - 1, (int)((position.x + 180.0) / 360.0 * mask.Width));
+            int y = Math.Min(mask.Height - 1, (int)((90.0 - position.y) / 180.0 * mask.Height));
+            Color c = mask.GetPixel(x, y);
+            return c.B > c.R && c.B > c.G;
+        }
+    }
+}
