@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EvviRex.FSUtils;
 using EvviRex.Interfaces;
 using EvviRex.LicenseHelper;
-using EvviRex.ObjectWriter;
+using EvviRex.Object.Writer;
 using EvviRex.scenProc.DataModel;
 using EvviRex.scenProc.Messages;
 using EvviRex.scenProc.Processor;

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Threading;
 using EvviRex.FSUtils;
 using EvviRex.Interfaces;
-using EvviRex.ObjectWriter;
+using EvviRex.Object.Writer;
 using EvviRex.scenProc.DataModel;
 using EvviRex.scenProc.Messages;
 using EvviRex.Utils;
@@ -207,9 +207,9 @@ namespace EvviRex.scenProcWorker
         private void InitialiseLibraries()
         {
             // set DLL search path
-            DLLSearchPath.SetDLLSearchPath();
+            DllSearchPath.SetDLLSearchPath();
 
-            GDAL.Initialize();
+            Gdal.Initialize();
         }
 
         private void CheckSettings()
