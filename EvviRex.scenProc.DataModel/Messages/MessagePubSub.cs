@@ -61,7 +61,7 @@ namespace EvviRex.scenProc.Messages
                 subscriber.Subscribe(topic);
             subscriber.ReceiveReady += SubscriberOnReceiveReady;
             poller = new NetMQPoller { subscriber };
-            poller.RunAsync();
+            poller.RunAsync("NetMQPollerThread", true);
         }
 
         private void SubscriberOnReceiveReady(object sender, NetMQSocketEventArgs e)
