@@ -6,7 +6,8 @@ namespace EvviRex.Utils
     public static class DllSearchPath
     {
         /// <summary>
-        /// Lets the process, and the tools it starts, find the native libraries that sit beside the program.
+        /// Puts the program's folder on the native library search path (PATH on Windows, LD_LIBRARY_PATH
+        /// elsewhere, where it reaches the tools the process starts; Mono itself also looks beside the program).
         /// </summary>
         public static void SetDLLSearchPath()
         {
