@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.Serialization;
+using System.Threading;
 using EvviRex.Autogen;
 using EvviRex.Geometry;
 using EvviRex.scenProc.Messages;
@@ -21,6 +25,52 @@ namespace EvviRex.Tests
             public void Subscribe(int port, params string[] topics) { }
             public void PublishMessage(WorkerMessage message) { Sent.Add(message); }
             public void Receive(WorkerMessage message) { MessageReceived(message); }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void RunnerRunsAGoodAndABadJobOnAWorkerProcess()
+        {
+            scenProcBatchRunnerSettings.Default.AutoRequeueFailed = false;
+            int publishPort = FreePort(), subscribePort = FreePort();
+            new MessageBroker(publishPort, subscribePort);
+            var pubSub = new MessagePubSub(">tcp://127.0.0.1", publishPort);
+            pubSub.Subscribe(subscribePort, "");
+            var runner = new BatchRunner(pubSub);
+            string good = Path.GetTempFileName(), bad = Path.GetTempFileName();
+            File.WriteAllLines(good, new[] { "SplitGrid|@0@|*" });
+            File.WriteAllLines(bad, new[] { "NoSuchStep|x" });
+            var worker = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scenProcWorker.exe"),
+                publishPort + " " + subscribePort) { UseShellExecute = false });
+            try
+            {
+                runner.AddJobs(new List<Job> { new Job { Script = good, UserVariables = { "LOD9" } }, new Job { Script = bad } });
+                runner.ToggleProcessing(true);
+                for (int i = 0; i < 600 && runner.JobsDone.Count < 2; i++)
+                {
+                    runner.CheckIdleWorkers();
+                    Thread.Sleep(100);
+                }
+
+                Assert.Equal(new[] { JobStatus.Succeeded, JobStatus.Failed }, runner.JobsDone.Select(j => j.Status).ToArray());
+                Assert.Contains(runner.JobsDone[0].Log, line => line.Contains("SplitGrid"));
+            }
+            finally
+            {
+                runner.CommandExitAllWorkers();
+                if (!worker.WaitForExit(10000))
+                    worker.Kill();
+                File.Delete(good);
+                File.Delete(bad);
+            }
         }
 
         [Fact]
