@@ -52,8 +52,7 @@ namespace EvviRex.scenProcBatchRunner
                 }
                 else if (feeding)
                 {
-                    feeding = false;
-                    cmdFeed.Checked = false;
+                    SetFeeding(false);
                     txtStatus.Text = "Workflow finished";
                 }
                 RefreshLists();
@@ -95,6 +94,8 @@ namespace EvviRex.scenProcBatchRunner
                 list.Items.Add(item.text, item.check);
             }
             list.SelectedIndex = index < list.Items.Count ? index : -1;
+            // Mono repaints the check boxes of refilled items only when told.
+            list.Invalidate();
         }
 
         static string ScriptText(WorkflowScript script)
@@ -104,8 +105,7 @@ namespace EvviRex.scenProcBatchRunner
 
         void CmdNewClick(object sender, EventArgs e)
         {
-            feeding = false;
-            cmdFeed.Checked = false;
+            SetFeeding(false);
             workflow = new Workflow();
             RefreshLists();
         }
@@ -115,8 +115,7 @@ namespace EvviRex.scenProcBatchRunner
             OpenFileDialog dialog = new OpenFileDialog {Filter = "scenProc Batch Runner Workflow|*.sbw"};
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                feeding = false;
-                cmdFeed.Checked = false;
+                SetFeeding(false);
                 workflow = Workflow.Load(dialog.FileName);
                 RefreshLists();
             }
@@ -154,9 +153,14 @@ namespace EvviRex.scenProcBatchRunner
 
         void CmdFeedClick(object sender, EventArgs e)
         {
-            feeding = !feeding;
-            cmdFeed.Checked = feeding;
+            SetFeeding(!feeding);
             txtStatus.Text = feeding ? "Feeding starts when all workers are idle and the queue is empty" : "Feeding stopped";
+        }
+
+        void SetFeeding(bool on)
+        {
+            feeding = on;
+            cmdFeed.Text = on ? "Stop feeding" : "Start feeding";
         }
 
         void LstScriptsItemCheck(object sender, ItemCheckEventArgs e)
