@@ -94,7 +94,7 @@ namespace EvviRex.scenProc.Processor
             var unset = BatchVariable.Match(line);
             if (unset.Success)
                 return $"Batch variable {unset.Value} is not set";
-            if (!Steps.TryGetValue(parts[0], out var step))
+            if (!StepTable.TryGetValue(parts[0], out var step))
                 return $"Unknown step {parts[0]}";
             if (parts.Length - 1 != step.Arguments.Length)
                 return $"Step {step.Name} takes {step.Arguments.Length} arguments, not {parts.Length - 1}";

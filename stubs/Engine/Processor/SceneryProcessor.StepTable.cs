@@ -8,7 +8,7 @@ namespace EvviRex.scenProc.Processor
     {
         private static readonly string[] Lods = Enumerable.Range(0, 14).Select(i => "LOD" + i).ToArray();
 
-        public static readonly Dictionary<string, StepDefinition> Steps = new[]
+        public static readonly Dictionary<string, StepDefinition> StepTable = new[]
         {
             new StepDefinition("ImportOGR", "Imports the features of a vector file",
                 new ArgumentDefinition("File", "Vector file to import", ArgumentKind.File),
