@@ -301,15 +301,13 @@ namespace DigitalRune.Windows.TextEditor
         private void InsertCompletion()
         {
             int index = completionList.SelectedIndex;
+            CloseCompletion();
             if (index >= 0)
             {
-                string entry = completionShown[index].Text;
-                CloseCompletion();
                 box.Select(completionStart, Math.Max(0, box.SelectionStart - completionStart));
-                box.SelectedText = entry;
+                box.SelectedText = completionShown[index].Text;
             }
 
-            CloseCompletion();
             box.Focus();
         }
 
@@ -423,7 +421,12 @@ namespace DigitalRune.Windows.TextEditor
                 {
                     foreach (Marker marker in Markers.Markers)
                     {
-                        int start = Math.Min(marker.Offset, text.Length - 1);
+                        if (marker.Offset >= text.Length)
+                        {
+                            continue;
+                        }
+
+                        int start = marker.Offset;
                         int end = Math.Min(marker.Offset + marker.Length, text.Length);
                         int lineEnd = text.IndexOfAny(new[] { '\r', '\n' }, start);
                         if (lineEnd >= 0 && lineEnd < end)
@@ -440,9 +443,11 @@ namespace DigitalRune.Windows.TextEditor
 
                         if (marker.MarkerType == MarkerType.SolidBlock)
                         {
-                            using (Brush brush = new SolidBrush(Color.FromArgb(110, marker.Color)))
+                            // Painted with its text again on the block, so repeated paints give the same picture.
+                            using (Brush block = new SolidBrush(marker.Color), letters = new SolidBrush(ForeColor))
                             {
-                                g.FillRectangle(brush, from.X, from.Y, to.X - from.X, Font.Height);
+                                g.FillRectangle(block, from.X, from.Y, to.X - from.X, Font.Height);
+                                g.DrawString(text.Substring(start, end - start), Font, letters, from, StringFormat.GenericTypographic);
                             }
                         }
                         else
