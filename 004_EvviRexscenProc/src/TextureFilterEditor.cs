@@ -203,6 +203,7 @@ namespace EvviRex.scenProc
             ResetStepSelection();
 
             UpdateStepsPictureSize();
+            _updateDictionaries = true;
             picSteps.Invalidate();
             picImage.Image = null;
             picImage2.Image = null;
