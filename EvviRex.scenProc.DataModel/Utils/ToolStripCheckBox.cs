@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace EvviRex.Utils
@@ -9,7 +8,7 @@ namespace EvviRex.Utils
     /// </summary>
     public class ToolStripCheckBox : ToolStripControlHost
     {
-        public ToolStripCheckBox() : base(new CheckBox { BackColor = Color.Transparent })
+        public ToolStripCheckBox() : base(new CheckBox())
         {
             CheckBox.CheckedChanged += (s, e) => CheckedChanged?.Invoke(this, e);
         }
