@@ -67,6 +67,9 @@ namespace EvviRex.Tests
 
             Assert.False(config.Textures.ContainsKey("a"));
             Assert.Same(texture, config.Textures["b"][1]);
+            // A texture that is not in the group (the editor's previous one after New or Load) stays out.
+            config.MoveTexture(new BuildingTexture(), "b", "c");
+            Assert.False(config.Textures.ContainsKey("c"));
         }
     }
 }

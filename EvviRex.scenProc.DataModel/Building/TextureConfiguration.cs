@@ -22,11 +22,15 @@ namespace EvviRex.Object.Processor.Building
         }
 
         /// <summary>
-        /// Moves the texture to the group toGroup; a group left empty goes.
+        /// Moves the texture from fromGroup, when it is there, to toGroup; a group left empty goes.
         /// </summary>
         public void MoveTexture(BuildingTexture texture, string fromGroup, string toGroup)
         {
-            Textures[fromGroup].Remove(texture);
+            if (!Textures[fromGroup].Remove(texture))
+            {
+                return;
+            }
+
             if (Textures[fromGroup].Count == 0)
             {
                 Textures.Remove(fromGroup);

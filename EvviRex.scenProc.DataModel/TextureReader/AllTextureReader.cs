@@ -18,7 +18,7 @@ namespace EvviRex.Texture.Reader
         }
     }
 
-    public class TextureImage : ITextureImage
+    internal class TextureImage : ITextureImage
     {
         private readonly Bitmap bitmap;
 
