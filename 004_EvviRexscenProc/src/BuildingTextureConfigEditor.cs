@@ -117,6 +117,7 @@ namespace EvviRex.scenProc
             if (selected == null)
             {
                 pgdTextureConfig.SelectedObject = null;
+                _currentBuildingTexture = null;
             }
             else
             {
