@@ -145,6 +145,8 @@ namespace EvviRex.Tests
             var runner = new BatchRunner(bus);
             runner.AddJob(new Job { Script = "bad.spc" });
             bus.Receive(new WorkerIdle("7"));
+            // A second, idle worker finds the queue empty while the job runs; processing stays on.
+            bus.Receive(new WorkerIdle("8"));
             runner.ToggleProcessing(true);
 
             for (int i = 0; i < 3; i++)

@@ -188,8 +188,8 @@ namespace EvviRex.scenProcBatchRunner
         /// </summary>
         private void StartNextJob(Worker worker)
         {
-            // An empty queue or paused processing answers the worker with no job and switches
-            // processing off, so the batch stops when the queue runs dry.
+            // An empty queue or paused processing answers the worker with no job; processing
+            // switches off once the queue has run dry.
             if (ProcessQueue && this.JobsQueue.Count > 0)
             {
                 int nextJob = 0;
@@ -214,7 +214,10 @@ namespace EvviRex.scenProcBatchRunner
             {
                 // signal worker that no job is available
                 worker.AssignNoJob();
-                ProcessQueue = false;
+                // Other workers' jobs may still fail and be requeued, so processing stays on
+                // until every worker is idle.
+                if (AllWorkersIdle)
+                    ProcessQueue = false;
             }
         }
 

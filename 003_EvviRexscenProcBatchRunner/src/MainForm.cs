@@ -213,7 +213,7 @@ namespace EvviRex.scenProcBatchRunner
                 ReportStatus(batchRunner.Workers.Count,
                                batchRunner.AllWorkersIdle,
                                batchRunner.JobsQueue.Count == 0,
-                               (batchRunner.JobsFailed - batchRunner.JobsRequeued) != 0
+                               batchRunner.JobsFailed != 0
                                );
             }
         }
@@ -391,7 +391,7 @@ namespace EvviRex.scenProcBatchRunner
             // The tile map image is attached only once a workflow feeder window has been opened.
             if (workflowFeeder != null)
             {
-                Attachment a = new Attachment(workflowFeeder.GetMapCapture(), "image/jpeg");
+                Attachment a = new Attachment(workflowFeeder.GetMapCapture(), "tile_status.jpg", "image/jpeg");
                 a.ContentDisposition.FileName = "tile_status.jpg";
                 message.Attachments.Add(a);
             }
