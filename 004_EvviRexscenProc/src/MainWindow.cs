@@ -168,11 +168,11 @@ namespace EvviRex.scenProc
             // present, otherwise the first. With no versions enabled, nothing is selected.
             if (cmbMode.ComboBox.Items.Count > 0)
             {
-                if (cmbMode.ComboBox.Items.Contains(scenProcSettings.Default.PreferredVersion))
+                if (cmbMode.ComboBox.Items.Contains(new FSUtilsSettingsWrapper().PreferredFSVersion))
                 {
                     // Changing the selection raises cmbMode_SelectedIndexChanged, which stores the
-                    // version and triggers a reload.
-                    cmbMode.ComboBox.SelectedItem = scenProcSettings.Default.PreferredVersion;
+                    // version in FSUtilsSettingsWrapper, where it is read back here, and triggers a reload.
+                    cmbMode.ComboBox.SelectedItem = new FSUtilsSettingsWrapper().PreferredFSVersion;
                 }
                 else
                 {
@@ -843,7 +843,7 @@ namespace EvviRex.scenProc
                 {
                     string filepath = folderBrowserDialog.SelectedPath;
 
-                    lineText = lineText.Replace(value, filepath);
+                    lineText = value.Length > 0 ? lineText.Replace(value, filepath) : lineText.Insert(caret.Column, filepath);
 
                     txtConfiguration.Document.Replace(lineSegment.Offset, lineSegment.Length, lineText);
                 }
