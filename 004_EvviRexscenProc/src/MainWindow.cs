@@ -49,6 +49,8 @@ namespace EvviRex.scenProc
         public MainWindow(string[] args)
         {
             InitializeComponent();
+            // Mono 6.8 lays out a ToolStripTextBox with no width; a minimum width restores the Designer's 200.
+            txtFind.Control.MinimumSize = txtReplace.Control.MinimumSize = new Size(200, 0);
             
             // These run before Gdal.Initialize and before any configuration is loaded.
             DllSearchPath.SetDLLSearchPath();

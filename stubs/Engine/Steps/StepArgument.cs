@@ -37,7 +37,7 @@ namespace EvviRex.scenProc.Steps
         }
 
         /// <summary>
-        /// What a value means where the argument knows it (a library object's name, a scanned attribute's values),
+        /// What a value means where the argument knows it (a library object's name, the values scanned for a filter's attribute),
         /// else what the argument is for.
         /// </summary>
         public string GetTooltipText(string value)
@@ -47,10 +47,11 @@ namespace EvviRex.scenProc.Steps
             {
                 return $"{definition.Name}: {name}";
             }
-            List<string> values = AttributeSummaryDictionary.Instance.GetValues(value?.Trim() ?? string.Empty);
+            string attribute = value?.Split('=')[0].Trim() ?? string.Empty;
+            List<string> values = AttributeSummaryDictionary.Instance.GetValues(attribute);
             if (values.Count > 0)
             {
-                return $"Attribute {value.Trim()}: {string.Join(", ", values.Take(20))}";
+                return $"Attribute {attribute}: {string.Join(", ", values.Take(20))}";
             }
             return $"{definition.Name}: {definition.Tooltip}";
         }
