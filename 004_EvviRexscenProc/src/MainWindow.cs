@@ -100,8 +100,6 @@ namespace EvviRex.scenProc
                 failedLoad = true;
             }
             
-            CheckPaths();
-            
             EventDistributor.Instance.RegisterComponent(this);
 
             SetModeCombobox();
@@ -109,6 +107,9 @@ namespace EvviRex.scenProc
             ErrorHandler.ErrorHandler errorHandler = new ErrorHandler.ErrorHandler();
 
             this.scenProc = new SceneryProcessor(errorHandler);
+
+            // After the processor exists: the path check's dialogs run the validation timer, which uses it.
+            CheckPaths();
             
             SetEnabled(false);
 

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 
 namespace EvviRex.Utils
 {
     /// <summary>
-    /// A recent-file list kept in a settings StringCollection, the most recent first.
+    /// A recent-file list kept in a settings StringCollection, the most recent first, by full path.
     /// </summary>
     public static class LastOpenedFiles
     {
@@ -14,6 +15,7 @@ namespace EvviRex.Utils
         public static StringCollection SetRecentlyUsedFile(string file, StringCollection list)
         {
             list = list ?? new StringCollection();
+            file = Path.GetFullPath(file);
             list.Remove(file);
             list.Insert(0, file);
             while (list.Count > MaximumFiles)
