@@ -71,7 +71,7 @@ namespace EvviRex.scenProc.Processor
         /// </summary>
         public string GetTooltipText(string stepName)
         {
-            if (!Steps.TryGetValue(stepName, out StepDefinition step))
+            if (!StepTable.TryGetValue(stepName, out StepDefinition step))
             {
                 return string.Empty;
             }
@@ -83,7 +83,7 @@ namespace EvviRex.scenProc.Processor
         /// </summary>
         public StepArgument GetAttribute(string command, int argIndex)
         {
-            if (!Steps.TryGetValue(command.Trim(), out StepDefinition step) || argIndex >= step.Arguments.Length)
+            if (!StepTable.TryGetValue(command.Trim(), out StepDefinition step) || argIndex >= step.Arguments.Length)
             {
                 return null;
             }
@@ -92,7 +92,7 @@ namespace EvviRex.scenProc.Processor
 
         public ICompletionData[] GenerateCompletionData()
         {
-            return Steps.Values.Select(s => (ICompletionData)new DefaultCompletionData(s.Name, s.Tooltip)).ToArray();
+            return StepTable.Values.Select(s => (ICompletionData)new DefaultCompletionData(s.Name, s.Tooltip)).ToArray();
         }
 
         /// <summary>
