@@ -1083,7 +1083,15 @@ namespace EvviRex.scenProc
             string docfile = Application.StartupPath + @"\scenProc.pdf";
             if (File.Exists(docfile))
             {
-                System.Diagnostics.Process.Start(docfile);
+                // Mono hands no document to a viewer, so on Linux the desktop's opener (xdg-open) gets it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Path.Combine(Application.StartupPath, "scenProc.pdf") + "\"");
+                }
+                else
+                {
+                    System.Diagnostics.Process.Start(docfile);
+                }
             }
         }
 
