@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvviRex.Interfaces;
+using EvviRex.scenProc;
+using EvviRex.scenProc.Processor;
+using EvviRex.Utils;
+using Xunit;
+
+namespace EvviRex.Tests
+{
+    public class ConfigEditorTests
+    {
+        private const string Configuration = "# batch\nImportOGR|roads.osm|*|NOREPROJ\nSplitGrid|LOD@0@|*\nExportBGL|out|@1@\n";
+
+        // Runs scenProc.exe in batch mode in a folder of its own (settings included) and returns its log.
+        private static string RunBatch(string configuration, params string[] values)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "scenProcTest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "job.spc"), configuration);
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scenProc.exe");
+            var start = new ProcessStartInfo("mono", $"\"{exe}\" job.spc /run /log out.log {string.Join(" ", values)}")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = folder
+            };
+            start.EnvironmentVariables["XDG_DATA_HOME"] = folder;
+            using (Process process = Process.Start(start))
+            {
+                Assert.True(process.WaitForExit(60000), "scenProc did not close");
+            }
+            string log = File.ReadAllText(Path.Combine(folder, "out.log"));
+            Directory.Delete(folder, true);
+            return log;
+        }
+
+        [Fact]
+        public void BatchModeRunsTheFileWritesTheLogAndCloses()
+        {
+            string log = RunBatch(Configuration, "8", "name");
+
+            Assert.Contains("Running step SplitGrid (LOD8, *)", log);
+            Assert.Contains("Running step ExportBGL (out, name)", log);
+            Assert.Contains("Processing done", log);
+        }
+
+        [Fact]
+        public void BatchModeWithTooFewValuesLogsAnErrorAndClosesWithoutRunning()
+        {
+            string log = RunBatch(Configuration, "8");
+
+            Assert.Contains("Not enough batch variables provided", log);
+            Assert.DoesNotContain("Processing", log);
+        }
+
+        [Fact]
+        public void BatchValuesAreCountedUpToTheFirstMissingNumber()
+        {
+            // @1@ is missing, so one value is enough and @2@ stays unset when the file runs.
+            string log = RunBatch("SplitGrid|LOD@0@|*\nExportBGL|out|@2@\n", "8");
+
+            Assert.DoesNotContain("Not enough batch variables", log);
+            Assert.Contains("Line 2: Batch variable @2@ is not set", log);
+        }
+
+        [Fact]
+        public void ProcessorValidatesTheConfigurationAndLogsWhy()
+        {
+            var processor = new SceneryProcessor(null);
+            var log = new List<string>();
+            processor.EventLogMessage += (message, sender, time, level, details) => log.Add(level + " " + message);
+            var lines = new List<string> { "# comment", "ImportOGR|roads.osm|*|NOREPROJ", "Write|out" };
+
+            bool[] valid = lines.Select((line, i) => processor.ValidateLine(line, i + 1)).ToArray();
+            processor.ValidateSplitGridPresent(lines);
+            processor.ValidateStepPresence(lines);
+
+            Assert.Equal(new[] { true, true, false }, valid);
+            Assert.Equal(new[] { "Error Line 3: Unknown step Write", "Warning No SplitGrid step: the features are not split over the tiles of a grid", "Warning No export step: nothing will be written" }, log);
+        }
+
+        [Fact]
+        public void LineValidationRefusesUnknownStepsAndWrongArgumentCountsOnly()
+        {
+            var processor = new SceneryProcessor(null);
+
+            Assert.True(processor.ValidateLine("SplitGrid|LOD@0@|*", 1));
+            Assert.True(processor.ValidateLine("#Nothing|here", 2));
+            Assert.False(processor.ValidateLine("SplitGrid|LOD8", 3));
+            Assert.False(processor.ValidateLine("SplitGrid|LOD8|*|more", 4));
+            Assert.False(processor.ValidateLine("Splitgrid|LOD8|*", 5));
+        }
+
+        [Fact]
+        public void CalculatorTurnsAPositionIntoATileAndTheNameBackIntoThatTile()
+        {
+            using (var form = new LodQmidCalculatorForm())
+            {
+                T Find<T>(string name) => (T)(object)form.Controls.Find(name, true)[0];
+                Find<NumericUpDown>("txtLat").Value = 47.3m;
+                Find<NumericUpDown>("txtLon").Value = 8.5m;
+                string name = Find<TextBox>("txtName").Text;
+                decimal latMin = Find<NumericUpDown>("txtLatMin").Value, lonMin = Find<NumericUpDown>("txtLonMin").Value;
+
+                Assert.Equal(10, name.Length);
+                Assert.Equal(90m / 256, Find<NumericUpDown>("txtLatMax").Value - latMin);
+                Assert.Equal(120m / 256, Find<NumericUpDown>("txtLonMax").Value - lonMin);
+                Assert.InRange(47.3m, latMin, latMin + 90m / 256);
+                Assert.InRange(8.5m, lonMin, lonMin + 120m / 256);
+
+                Find<NumericUpDown>("txtLat").Value = 0;
+                Find<TextBox>("txtName").Text = name;
+
+                Assert.Equal(name, Find<TextBox>("txtName").Text);
+                Assert.Equal(latMin + 45m / 256, Find<NumericUpDown>("txtLat").Value);
+                Assert.Equal(lonMin + 60m / 256, Find<NumericUpDown>("txtLon").Value);
+            }
+        }
+
+        [Fact]
+        public void MergeToolTakesEachTileFromTheLastInputHoldingIt()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "agnMerge_" + Guid.NewGuid().ToString("N"));
+            string a = Path.Combine(root, "a"), b = Path.Combine(root, "b"), output = Path.Combine(root, "out");
+            Directory.CreateDirectory(a);
+            Directory.CreateDirectory(b);
+            File.WriteAllText(Path.Combine(a, "0123.agn"), "a1");
+            File.WriteAllText(Path.Combine(a, "0124.agn"), "a2");
+            File.WriteAllText(Path.Combine(b, "0124.agn"), "b2");
+            File.WriteAllText(Path.Combine(b, "0125.txt"), "not a tile");
+
+            var tiles = AutogenMergeToolForm.Merge(new[] { a, b }, output);
+
+            Assert.Equal(new[] { "0123", "0124" }, tiles.Keys);
+            Assert.Equal(Path.Combine(b, "0124.agn"), tiles["0124"]);
+            Assert.Equal("a1", File.ReadAllText(Path.Combine(output, "0123.agn")));
+            Assert.Equal("b2", File.ReadAllText(Path.Combine(output, "0124.agn")));
+            Assert.Equal(2, Directory.GetFiles(output).Length);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void RecentFilesListTheLastOpenedFirstWithoutDuplicatesAndAtMostTen()
+        {
+            StringCollection list = null;
+            foreach (string file in new[] { "a.spc", "b.spc", "a.spc" }.Concat(Enumerable.Range(0, 8).Select(i => i + ".spc")).Concat(new[] { "b.spc" }))
+            {
+                list = LastOpenedFiles.SetRecentlyUsedFile(file, list);
+            }
+
+            List<string> names = LastOpenedFiles.GetRecentlyUsedFiles(list).Select(Path.GetFileName).ToList();
+            Assert.Equal(new[] { "b.spc", "7.spc", "6.spc", "5.spc", "4.spc", "3.spc", "2.spc", "1.spc", "0.spc", "a.spc" }, names);
+        }
+    }
+}
