@@ -13,6 +13,13 @@ using Xunit;
 
 namespace EvviRex.Tests
 {
+    // The editor processes this class starts slow the bus tests' timed waits, so it runs on its own.
+    [CollectionDefinition("scenProc processes", DisableParallelization = true)]
+    public class ScenProcProcesses
+    {
+    }
+
+    [Collection("scenProc processes")]
     public class ConfigEditorTests
     {
         private const string Configuration = "# batch\nImportOGR|roads.osm|*|NOREPROJ\nSplitGrid|LOD@0@|*\nExportBGL|out|@1@\n";
