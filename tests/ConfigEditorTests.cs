@@ -13,7 +13,7 @@ using Xunit;
 
 namespace EvviRex.Tests
 {
-    // The editor processes this class starts slow the bus tests' timed waits, so it runs on its own.
+    // Beside the bus tests, the editor processes started here upset their timed waits, so this class runs on its own.
     [CollectionDefinition("scenProc processes", DisableParallelization = true)]
     public class ScenProcProcesses
     {
