@@ -49,6 +49,8 @@ namespace EvviRex.scenProc
         public MainWindow(string[] args)
         {
             InitializeComponent();
+            // Mono 6.8 lays out a ToolStripTextBox with no width; a minimum width restores the Designer's 200.
+            txtFind.Control.MinimumSize = txtReplace.Control.MinimumSize = new Size(200, 0);
             
             // These run before Gdal.Initialize and before any configuration is loaded.
             DllSearchPath.SetDLLSearchPath();
@@ -98,8 +100,6 @@ namespace EvviRex.scenProc
                 failedLoad = true;
             }
             
-            CheckPaths();
-            
             EventDistributor.Instance.RegisterComponent(this);
 
             SetModeCombobox();
@@ -107,6 +107,9 @@ namespace EvviRex.scenProc
             ErrorHandler.ErrorHandler errorHandler = new ErrorHandler.ErrorHandler();
 
             this.scenProc = new SceneryProcessor(errorHandler);
+
+            // After the processor exists: the path check's dialogs run the validation timer, which uses it.
+            CheckPaths();
             
             SetEnabled(false);
 
@@ -168,11 +171,11 @@ namespace EvviRex.scenProc
             // present, otherwise the first. With no versions enabled, nothing is selected.
             if (cmbMode.ComboBox.Items.Count > 0)
             {
-                if (cmbMode.ComboBox.Items.Contains(scenProcSettings.Default.PreferredVersion))
+                if (cmbMode.ComboBox.Items.Contains(new FSUtilsSettingsWrapper().PreferredFSVersion))
                 {
                     // Changing the selection raises cmbMode_SelectedIndexChanged, which stores the
-                    // version and triggers a reload.
-                    cmbMode.ComboBox.SelectedItem = scenProcSettings.Default.PreferredVersion;
+                    // version in FSUtilsSettingsWrapper, where it is read back here, and triggers a reload.
+                    cmbMode.ComboBox.SelectedItem = new FSUtilsSettingsWrapper().PreferredFSVersion;
                 }
                 else
                 {
@@ -843,7 +846,7 @@ namespace EvviRex.scenProc
                 {
                     string filepath = folderBrowserDialog.SelectedPath;
 
-                    lineText = lineText.Replace(value, filepath);
+                    lineText = value.Length > 0 ? lineText.Replace(value, filepath) : lineText.Insert(caret.Column, filepath);
 
                     txtConfiguration.Document.Replace(lineSegment.Offset, lineSegment.Length, lineText);
                 }
@@ -1080,7 +1083,15 @@ namespace EvviRex.scenProc
             string docfile = Application.StartupPath + @"\scenProc.pdf";
             if (File.Exists(docfile))
             {
-                System.Diagnostics.Process.Start(docfile);
+                // Mono hands no document to a viewer, so on Linux the desktop's opener (xdg-open) gets it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Path.Combine(Application.StartupPath, "scenProc.pdf") + "\"");
+                }
+                else
+                {
+                    System.Diagnostics.Process.Start(docfile);
+                }
             }
         }
 
