@@ -343,7 +343,7 @@ namespace DigitalRune.Windows.TextEditor
             int offset = box.GetCharIndexFromPosition(hoverPoint);
             int line = document.GetLineNumberForOffset(offset);
             int column = offset - document.GetLineSegment(line).Offset;
-            Point at = box.GetPositionFromCharIndex(offset);
+            Point at = box.TextLength > 0 ? box.GetPositionFromCharIndex(offset) : Point.Empty;
             bool inDocument = box.TextLength > 0 && column < document.GetLineSegment(line).Length
                 && hoverPoint.Y >= at.Y && hoverPoint.Y < at.Y + box.Font.Height
                 && hoverPoint.X >= at.X && hoverPoint.X < box.EndOf(offset + 1).X;
