@@ -1709,7 +1709,7 @@ namespace EvviRex.scenProc
                 var filename = lstImages.SelectedItems[0].Text;
                 mlStep.RemoveAllSamplePointsImage(filename);
 
-                foreach (ListViewItem smpl in lstSamplePoints.Items)
+                foreach (ListViewItem smpl in lstSamplePoints.Items.Cast<ListViewItem>().ToList())
                 {
                     if (smpl.Group.Header == filename)
                     {
