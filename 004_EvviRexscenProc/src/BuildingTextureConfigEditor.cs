@@ -49,6 +49,9 @@ namespace EvviRex.scenProc
         public BuildingTextureConfigEditor()
         {
             InitializeComponent();
+            // Mono 6.8 lays out a ToolStripTextBox with no width, and its wider font pushes Duplicate off the strip.
+            txtGroupName.Control.MinimumSize = new Size(64, 0);
+            toolStrip3.CanOverflow = true;
 
             textureConfig = new TextureConfiguration();
             currentTextureImage = null;
