@@ -46,10 +46,11 @@ namespace Emgu.CV.UI
             {
                 return;
             }
-            var max = _histograms.Max(h => h.Max());
             for (var c = 0; c < _histograms.Length; c++)
             {
+                // Each channel to its own height, so an even alpha channel doesn't flatten the colours.
                 var bins = _histograms[c];
+                var max = bins.Max();
                 var points = bins.Select((count, b) => new PointF(
                     b * (Width - 1f) / (bins.Length - 1), Height - 1 - count * (Height - 1f) / max)).ToArray();
                 e.Graphics.DrawLines(new Pen(_histograms.Length == 1 ? Color.Black : ChannelColors[c]), points);
