@@ -103,6 +103,7 @@ namespace EvviRex.scenProc
             _selectedStep2 = null;
             _selectedConnector = null;
             _newConnectionConnector = null;
+            pgdStepProperties.SelectedObject = null;
         }
 
         private void PicStepsOnMouseWheel(object sender, MouseEventArgs e)
@@ -790,6 +791,7 @@ namespace EvviRex.scenProc
         {
             _textureFilter.RemoveDetectionStep(_selectedStep);
             _selectedStep = null;
+            pgdStepProperties.SelectedObject = null;
             _updateDictionaries = true;
             picSteps.Invalidate();
             _unsavedChanges = true;
