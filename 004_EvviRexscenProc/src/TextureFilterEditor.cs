@@ -1072,7 +1072,7 @@ namespace EvviRex.scenProc
             // Keys are ignored while a property grid text editor has focus, so typing W, A, S, D
             // or Delete into a value does not navigate or delete. KeyPreview lets the form see
             // keys first.
-            if (pgdStepProperties.ActiveControl == null || pgdStepProperties.ActiveControl.GetType().Name != "GridViewEdit")
+            if (pgdStepProperties.ActiveControl == null || pgdStepProperties.ActiveControl.GetType().Name != "GridViewEdit" && pgdStepProperties.ActiveControl.GetType().Name != "PropertyGridTextBox")
             {
                 // Input and output image steps cannot be deleted with the Delete key.
                 if (e.KeyCode == Keys.Delete && _selectedStep != null && !(_selectedStep is InputImage) && !(_selectedStep is OutputImage))
@@ -1228,6 +1228,8 @@ namespace EvviRex.scenProc
             // Ctrl+click chooses the step for the right-hand preview (green outline). A plain
             // click chooses the main step (blue outline). Clicking empty space clears the chosen
             // slot.
+            // The canvas takes no focus; clearing it lets Delete and W, A, S, D reach the steps again.
+            ActiveControl = null;
             if (Control.ModifierKeys == Keys.Control)
             {
                 _selectedStep2 = SelectStep(e);
