@@ -394,6 +394,9 @@ namespace DigitalRune.Windows.TextEditor
                 ContextMenu = new ContextMenu();
             }
 
+            // Mono's box gives -1 when it has no text; the start of the text is meant.
+            public override int GetCharIndexFromPosition(Point pt) => Math.Max(0, base.GetCharIndexFromPosition(pt));
+
             // The top left of the place just after the character before offset.
             internal Point EndOf(int offset)
             {
