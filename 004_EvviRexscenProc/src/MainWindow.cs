@@ -349,6 +349,8 @@ namespace EvviRex.scenProc
             {
                 txtStatus.Text = (string)e.UserState;
                 pgbProgress.Value = e.ProgressPercentage;
+                // Mono paints only when the message queue is idle, and the worker's messages keep it busy.
+                statusStrip.Update();
 
                 if (TaskbarManager.IsPlatformSupported)
                 {
@@ -1012,6 +1014,8 @@ namespace EvviRex.scenProc
             {
                 txtStatus.Text = (string)e.UserState;
                 pgbProgress.Value = e.ProgressPercentage;
+                // Mono paints only when the message queue is idle, and the worker's messages keep it busy.
+                statusStrip.Update();
 
                 if (TaskbarManager.IsPlatformSupported)
                 {
