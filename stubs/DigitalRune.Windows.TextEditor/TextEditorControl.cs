@@ -102,7 +102,12 @@ namespace DigitalRune.Windows.TextEditor
             box.MouseMove += Box_MouseMove;
             box.MouseDown += Box_MouseDown;
             box.MouseUp += Box_MouseUp;
-            box.MouseLeave += (sender, e) => hoverTimer.Stop();
+            box.MouseLeave += (sender, e) =>
+            {
+                hoverTimer.Stop();
+                toolTip.Hide(box);
+                toolTipVisible = false;
+            };
             hoverTimer.Tick += HoverTimer_Tick;
             completionList.DoubleClick += (sender, e) => InsertCompletion();
             completionList.SelectedIndexChanged += CompletionList_SelectedIndexChanged;
