@@ -346,6 +346,11 @@ namespace DigitalRune.Windows.TextEditor
         {
             hoverTimer.Stop();
             int offset = box.GetCharIndexFromPosition(hoverPoint);
+            // Mono gives the nearest place between characters, so the character under the mouse may be the one before.
+            if (offset > 0 && box.GetPositionFromCharIndex(offset).X > hoverPoint.X)
+            {
+                offset--;
+            }
             int line = document.GetLineNumberForOffset(offset);
             int column = offset - document.GetLineSegment(line).Offset;
             Point at = box.GetPositionFromCharIndex(offset);
