@@ -102,7 +102,12 @@ namespace DigitalRune.Windows.TextEditor
             box.MouseMove += Box_MouseMove;
             box.MouseDown += Box_MouseDown;
             box.MouseUp += Box_MouseUp;
-            box.MouseLeave += (sender, e) => hoverTimer.Stop();
+            box.MouseLeave += (sender, e) =>
+            {
+                hoverTimer.Stop();
+                toolTip.Hide(box);
+                toolTipVisible = false;
+            };
             hoverTimer.Tick += HoverTimer_Tick;
             completionList.DoubleClick += (sender, e) => InsertCompletion();
             completionList.SelectedIndexChanged += CompletionList_SelectedIndexChanged;
@@ -341,6 +346,11 @@ namespace DigitalRune.Windows.TextEditor
         {
             hoverTimer.Stop();
             int offset = box.GetCharIndexFromPosition(hoverPoint);
+            // Mono gives the nearest place between characters, so the character under the mouse may be the one before.
+            if (offset > 0 && box.GetPositionFromCharIndex(offset).X > hoverPoint.X)
+            {
+                offset--;
+            }
             int line = document.GetLineNumberForOffset(offset);
             int column = offset - document.GetLineSegment(line).Offset;
             Point at = box.TextLength > 0 ? box.GetPositionFromCharIndex(offset) : Point.Empty;
@@ -393,6 +403,9 @@ namespace DigitalRune.Windows.TextEditor
                 // An empty menu keeps the box's own edit menu away; the editor raises ContextMenuRequest instead.
                 ContextMenu = new ContextMenu();
             }
+
+            // Mono's box gives -1 when it has no text; the start of the text is meant.
+            public override int GetCharIndexFromPosition(Point pt) => Math.Max(0, base.GetCharIndexFromPosition(pt));
 
             // The top left of the place just after the character before offset.
             internal Point EndOf(int offset)
