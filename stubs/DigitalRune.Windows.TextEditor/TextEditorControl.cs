@@ -353,7 +353,7 @@ namespace DigitalRune.Windows.TextEditor
             }
             int line = document.GetLineNumberForOffset(offset);
             int column = offset - document.GetLineSegment(line).Offset;
-            Point at = box.TextLength > 0 ? box.GetPositionFromCharIndex(offset) : Point.Empty;
+            Point at = box.GetPositionFromCharIndex(offset);
             bool inDocument = box.TextLength > 0 && column < document.GetLineSegment(line).Length
                 && hoverPoint.Y >= at.Y && hoverPoint.Y < at.Y + box.Font.Height
                 && hoverPoint.X >= at.X && hoverPoint.X < box.EndOf(offset + 1).X;
