@@ -79,7 +79,14 @@ namespace EvviRex.Tests
             var everyone = Listen(publishPort, subscribePort, "");
             Thread.Sleep(500);
             var publisher = new MessagePubSub(Address, publishPort);
-            Thread.Sleep(500);
+            // What is sent before the connections are made is lost: send until both hear, then start afresh.
+            for (int i = 0; i < 50 && (worker12.Count == 0 || everyone.Count == 0); i++)
+            {
+                publisher.PublishMessage(new WorkerIdle("ALL"));
+                Thread.Sleep(100);
+            }
+            Thread.Sleep(200);
+            while (worker12.TryTake(out _) | everyone.TryTake(out _)) { }
             foreach (var topic in new[] { "123", "ALL", "12" })
                 publisher.PublishMessage(new WorkerIdle(topic));
 
