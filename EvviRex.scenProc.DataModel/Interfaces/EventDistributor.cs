@@ -5,8 +5,8 @@ using System.Linq;
 namespace EvviRex.Interfaces
 {
     /// <summary>
-    /// Joins the components of a program: the log events, progress and reload requests that
-    /// registered components raise are handed to every registered component that receives them.
+    /// Joins the components of a program: the log events and progress that registered components
+    /// raise are handed to every registered component that receives them.
     /// </summary>
     public class EventDistributor
     {
@@ -24,8 +24,6 @@ namespace EvviRex.Interfaces
             }
             if (component is ITransmitEventLogMessage logTransmitter)
                 logTransmitter.EventLogMessage += DistributeEventLogMessage;
-            if (component is ITransmitTriggerConfigurationReload reloadTransmitter)
-                reloadTransmitter.TriggerConfigurationReload += DistributeConfigurationReload;
         }
 
         public void UnRegisterComponent(object component)
@@ -37,8 +35,6 @@ namespace EvviRex.Interfaces
             }
             if (component is ITransmitEventLogMessage logTransmitter)
                 logTransmitter.EventLogMessage -= DistributeEventLogMessage;
-            if (component is ITransmitTriggerConfigurationReload reloadTransmitter)
-                reloadTransmitter.TriggerConfigurationReload -= DistributeConfigurationReload;
         }
 
         private List<T> Receivers<T>()
@@ -59,12 +55,6 @@ namespace EvviRex.Interfaces
         {
             foreach (var receiver in Receivers<IReceiveProgressMessage>())
                 receiver.OnProgressMessage(progress, activity);
-        }
-
-        private void DistributeConfigurationReload(ConfigurationChange change)
-        {
-            foreach (var receiver in Receivers<IReceiveTriggerConfigurationReload>())
-                receiver.OnTriggerConfigurationReload(change);
         }
     }
 }

@@ -49,14 +49,6 @@ namespace EvviRex.Interfaces
     }
 
     /// <summary>
-    /// A component that reloads its configuration when a registered transmitter asks for it.
-    /// </summary>
-    public interface IReceiveTriggerConfigurationReload
-    {
-        void OnTriggerConfigurationReload(ConfigurationChange change);
-    }
-
-    /// <summary>
     /// Runs a configuration file with the batch variables @0@, @1@, ... set.
     /// </summary>
     public interface ISceneryProcessor
