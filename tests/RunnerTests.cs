@@ -13,6 +13,9 @@ using EvviRex.scenProc.Messages;
 using EvviRex.scenProcBatchRunner;
 using Xunit;
 
+// The worker process's first message is lost when this process is too busy to take up its connection in time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvviRex.Tests
 {
     // One class, so the tests that change the runner's settings never run in parallel.
