@@ -193,6 +193,29 @@ namespace EvviRex.Tests
         }
 
         [Fact]
+        public void AfterAGroupChangeAOnceOnlyScriptRunsOnceForAllTilesOfTheNewGroup()
+        {
+            var workflow = new Workflow();
+            workflow.AddScript(new WorkflowScript("once.spc") { ProcessOnlyOnce = true });
+            workflow.AddTile(TerrainLod.GetFromCenterCoordinate(new Vector3D(5, 50, 0), 6).Name);
+            workflow.AddGroup(new WorkflowGroup(workflow.GetScripts()));
+            workflow.AddTile(TerrainLod.GetFromCenterCoordinate(new Vector3D(20, 50, 0), 6).Name);
+            workflow.AddTile(TerrainLod.GetFromCenterCoordinate(new Vector3D(35, 50, 0), 6).Name);
+            workflow.ActivateGroup(0);
+
+            int batches = 0;
+            for (; batches < 10; batches++)
+            {
+                workflow.ProcessFinishedTiles(false, true, out List<Job> jobs, out bool groupChanged);
+                if (jobs.Count == 0)
+                    break;
+            }
+
+            Assert.Equal(2, batches);
+            Assert.All(workflow.ActiveGroup.GetTiles(), tile => Assert.Equal(WorkflowTileStatus.Done, tile.GetPrimaryStatus()));
+        }
+
+        [Fact]
         public void TileWithAnErrorShowsItAsSecondaryStatusAndResetRetriesOnlyThatScript()
         {
             var a = new WorkflowScript("a.spc");

@@ -41,6 +41,12 @@ namespace EvviRex.Tests
 
                 Assert.Equal(new[] { "LogMessage", "LogMessage", "LogMessage", "LogMessage", "JobSucceeded" }, RunJob(runner, heard, id, good));
                 Assert.Equal("JobFailed", RunJob(runner, heard, id, bad).Last());
+
+                // A cancel while idle keeps the worker, and a later exit does not restart it.
+                runner.PublishMessage(new CancelJob(id));
+                runner.PublishMessage(new ExitWorker(id));
+                Next(heard, m => m is WorkerExited);
+                Assert.False(worker.Alive || worker.Restart);
             }
             finally
             {

@@ -76,10 +76,9 @@ namespace EvviRex.scenProcWorker
             // job has timed out
             if (bwProcessor.IsBusy)
             {
-                CancelJob(true, false);
-                // Set after CancelJob has already cleared Alive; the main loop polls every 500 ms,
-                // so it normally sees the flag before it restarts the process.
+                // Set before CancelJob clears Alive, so the main loop always sees it.
                 Restart = true;
+                CancelJob(true, false);
             }
         }
 
@@ -177,10 +176,10 @@ namespace EvviRex.scenProcWorker
             }
             else if (message is CancelJob)
             {
-                // A cancel stops the worker only when a job is busy. Restart is set in any case,
-                // but when idle the worker keeps running.
+                // A cancel stops and restarts the worker only when a job is busy; when idle the
+                // worker keeps running, and a later exit stays an exit.
+                Restart = bwProcessor.IsBusy;
                 CancelJob(false, false);
-                Restart = true;
             }
         }
 

@@ -225,11 +225,7 @@ namespace EvviRex.scenProcBatchRunner {
 						groupChanged = this.ActivateNextGroup();
 						this.ActiveTiles = this.GetNextTile();
 						if (this.ActiveTiles.Count > 0) {
-							// Reached after moving groups; this uses the first tile's script
-							// directly and skips the once-only and parallel handling in
-							// GetNextScript.
-							this.ActiveScript = this.ActiveTiles[0].GetNextScript(this);
-							newJobs = this.ActiveScript.GenerateJobs(this.ActiveTiles[0].GetExtends(), this.ActiveGroup);
+							newJobs = this.GetNextScript();
 						}
 					}
 				}
