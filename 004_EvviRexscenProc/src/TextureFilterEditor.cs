@@ -419,6 +419,7 @@ namespace EvviRex.scenProc
             tlstiRemoveImage.Enabled = lstImages.SelectedIndices.Count > 0;
             cmdRemoveSampleImage.Enabled = lstSampleImages.SelectedIndices.Count > 0;
             tlstiRemoveSamplePoint.Enabled = lstSamplePoints.SelectedIndices.Count > 0;
+            cmdRemoveVector.Enabled = lstVectors.SelectedIndices.Count > 0;
         }
 
         private void TextureFilterEditor_FormClosing(object sender, FormClosingEventArgs e)
@@ -869,8 +870,10 @@ namespace EvviRex.scenProc
 
             if (e.Button == MouseButtons.Right)
             {
-                var xChange = Convert.ToInt32((e.Location.X - _mouseDownStartPoint.X) / _previewZoom);
-                var yChange = Convert.ToInt32((e.Location.Y - _mouseDownStartPoint.Y) / _previewZoom);
+                // The start point is in image coordinates, so the scroll position at mouse down is
+                // taken off it again.
+                var xChange = Convert.ToInt32(e.Location.X / _previewZoom) - (_mouseDownStartPoint.X - _scrollBarPositionMouseDown.X);
+                var yChange = Convert.ToInt32(e.Location.Y / _previewZoom) - (_mouseDownStartPoint.Y - _scrollBarPositionMouseDown.Y);
 
                 // Values are clamped to the scroll bar range, because ScrollBar.Value throws
                 // outside Minimum to Maximum.
