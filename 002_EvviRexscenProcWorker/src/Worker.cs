@@ -76,8 +76,6 @@ namespace EvviRex.scenProcWorker
             // job has timed out
             if (bwProcessor.IsBusy)
             {
-                // Set before CancelJob clears Alive, so the main loop always sees it.
-                Restart = true;
                 CancelJob(true, false);
             }
         }
@@ -178,7 +176,6 @@ namespace EvviRex.scenProcWorker
             {
                 // A cancel stops and restarts the worker only when a job is busy; when idle the
                 // worker keeps running, and a later exit stays an exit.
-                Restart = bwProcessor.IsBusy;
                 CancelJob(false, false);
             }
         }
@@ -287,6 +284,9 @@ namespace EvviRex.scenProcWorker
             // An idle worker without forceExit stays alive; a busy one always exits.
             if (forceExit || isBusy)
             {
+                // Set before Alive is cleared, so the main loop always sees it: a cancelled or
+                // timed-out job restarts the worker, an exit command ends it.
+                Restart = !forceExit;
                 SendWorkerExited();
                 Alive = false;
             }
