@@ -12,16 +12,19 @@ namespace EvviRex.scenProcBatchRunner
     /// </summary>
     public class WaterMask
     {
-        private readonly Bitmap mask;
+        private readonly string name;
+        private Bitmap mask;
 
+        // The map is read on first use: JobGenerator makes a WaterMask even when water is not excluded.
         public WaterMask(int lod)
         {
-            int size = 1 << Math.Max(4, Math.Min(11, lod + 1));
-            mask = (Bitmap)WaterMaskResource.ResourceManager.GetObject("watermask_" + size);
+            name = "watermask_" + (1 << Math.Max(4, Math.Min(11, lod + 1)));
         }
 
         public bool IsWater(Vector3D position)
         {
+            if (mask == null)
+                mask = (Bitmap)WaterMaskResource.ResourceManager.GetObject(name);
             int x = Math.Min(mask.Width - 1, (int)((position.x + 180.0) / 360.0 * mask.Width));
             int y = Math.Min(mask.Height - 1, (int)((90.0 - position.y) / 180.0 * mask.Height));
             Color c = mask.GetPixel(x, y);

@@ -61,13 +61,15 @@ namespace EvviRex.scenProcBatchRunner
 
         public Stream GetMapCapture()
         {
-            Bitmap bitmap = new Bitmap(picMap.Width, picMap.Height);
-            using (Graphics g = Graphics.FromImage(bitmap))
-            {
-                DrawMap(g, bitmap.Size);
-            }
             MemoryStream stream = new MemoryStream();
-            bitmap.Save(stream, ImageFormat.Jpeg);
+            using (Bitmap bitmap = new Bitmap(picMap.Width, picMap.Height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    DrawMap(g, bitmap.Size);
+                }
+                bitmap.Save(stream, ImageFormat.Jpeg);
+            }
             stream.Position = 0;
             return stream;
         }
@@ -350,8 +352,9 @@ namespace EvviRex.scenProcBatchRunner
             }
             Vector3D position = ToLonLat(e.Location);
             tileUnderMouse = TerrainLod.GetFromCenterCoordinate(position, (int)workflow.LODSize + 2).Name;
+            string status = workflow.GetTileStatus(tileUnderMouse);
             txtStatus.Text = string.Format("{0:0.000} {1:0.000}  {2}", position.y, position.x,
-                (workflow.GetTileStatus(tileUnderMouse) == string.Empty ? tileUnderMouse : workflow.GetTileStatus(tileUnderMouse)).Replace(Environment.NewLine, "  "));
+                (status == string.Empty ? tileUnderMouse : status).Replace(Environment.NewLine, "  "));
         }
 
         void PicMapMouseUp(object sender, MouseEventArgs e)
