@@ -10,7 +10,7 @@ namespace Emgu.CV
         {
             var first = mv.Mats[0];
             var n = mv.Mats.Count;
-            var size = first.Depth == CvEnum.DepthType.Cv32S ? 4 : 1;
+            var size = first.ElementSize;
             dst.Allocate(first.Rows, first.Cols, first.Depth, n);
             for (var c = 0; c < n; c++)
             {

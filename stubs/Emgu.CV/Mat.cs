@@ -50,7 +50,7 @@ namespace Emgu.CV
         public int Width => Cols;
         public int Height => Rows;
         public Size Size => new Size(Cols, Rows);
-        private int ElementSize => Depth == DepthType.Cv32S ? 4 : 1;
+        internal int ElementSize => Depth == DepthType.Cv32S ? 4 : 1;
         Mat IMatOwner.Mat => this;
 
         /// <summary>

@@ -10,16 +10,15 @@ namespace EvviRex.scenProc.DataModel
     public class GdalRaster
     {
         private readonly Image<Gray, byte>[] _bands;
-        private BoundingBox _ullr;
 
         public GdalRaster(Image<Gray, byte>[] bands)
         {
             _bands = bands;
         }
 
+        // The georeference is not written, so there is nothing to keep.
         public void SetULLR(BoundingBox bbox)
         {
-            _ullr = bbox;
         }
 
         /// <summary>

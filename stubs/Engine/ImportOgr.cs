@@ -1,7 +1,6 @@
 // Stand-in for the engine's OGR vector import step: the vectors themselves are the engine's; this keeps each
-// source's text (a file's contents or a vector string) as a feature of the first grid cell.
+// source (a vector file or string) as a feature of the first grid cell.
 using System.Collections.Generic;
-using System.IO;
 using EvviRex.scenProc.DataModel;
 
 namespace EvviRex.scenProc.Steps
@@ -17,7 +16,7 @@ namespace EvviRex.scenProc.Steps
             {
                 cells.Add(new GridCell());
             }
-            cells[0].Features.Add(new VectorFeature(File.Exists(args[0]) ? File.ReadAllText(args[0]) : args[0]));
+            cells[0].Features.Add(new VectorFeature(args[0]));
         }
     }
 

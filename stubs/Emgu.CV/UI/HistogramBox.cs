@@ -53,7 +53,10 @@ namespace Emgu.CV.UI
                 var max = bins.Max();
                 var points = bins.Select((count, b) => new PointF(
                     b * (Width - 1f) / (bins.Length - 1), Height - 1 - count * (Height - 1f) / max)).ToArray();
-                e.Graphics.DrawLines(new Pen(_histograms.Length == 1 ? Color.Black : ChannelColors[c]), points);
+                using (var pen = new Pen(_histograms.Length == 1 ? Color.Black : ChannelColors[c]))
+                {
+                    e.Graphics.DrawLines(pen, points);
+                }
             }
         }
     }

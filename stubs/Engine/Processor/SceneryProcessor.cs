@@ -14,14 +14,13 @@ namespace EvviRex.scenProc.Processor
     {
         private static readonly Regex BatchVariable = new Regex(@"@(\d+)@");
 
-        private readonly ErrorHandler.ErrorHandler errorHandler;
         private string[] batchVariables = new string[0];
 
         public event EventLogMessage EventLogMessage;
 
+        // errorHandler is the engine's error reporter; this stand-in logs its errors instead.
         public SceneryProcessor(ErrorHandler.ErrorHandler errorHandler)
         {
-            this.errorHandler = errorHandler;
             EventDistributor.Instance.RegisterComponent(this);
         }
 
