@@ -13,13 +13,6 @@ using Xunit;
 
 namespace EvviRex.Tests
 {
-    // Beside the bus tests, the editor processes started here upset their timed waits, so this class runs on its own.
-    [CollectionDefinition("scenProc processes", DisableParallelization = true)]
-    public class ScenProcProcesses
-    {
-    }
-
-    [Collection("scenProc processes")]
     public class ConfigEditorTests
     {
         private const string Configuration = "# batch\nImportOGR|roads.osm|*|NOREPROJ\nSplitGrid|LOD@0@|*\nExportBGL|out|@1@\n";

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Threading;
 using EvviRex.Autogen;
@@ -13,12 +11,12 @@ using EvviRex.scenProc.Messages;
 using EvviRex.scenProcBatchRunner;
 using Xunit;
 
-// The worker process's first message is lost when this process is too busy to take up its connection in time.
+// The tests run one at a time: the worker process's first message is lost when this process is too busy to take up
+// its connection in time, and the processes started beside the bus tests upset their timed waits.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EvviRex.Tests
 {
-    // One class, so the tests that change the runner's settings never run in parallel.
     public class RunnerTests
     {
         class FakeBus : IMessagePubSub
@@ -30,20 +28,11 @@ namespace EvviRex.Tests
             public void Receive(WorkerMessage message) { MessageReceived(message); }
         }
 
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void RunnerRunsAGoodAndABadJobOnAWorkerProcess()
         {
             scenProcBatchRunnerSettings.Default.AutoRequeueFailed = false;
-            int publishPort = FreePort(), subscribePort = FreePort();
+            int publishPort = WorkerTests.FreePort(), subscribePort = WorkerTests.FreePort();
             new MessageBroker(publishPort, subscribePort);
             var pubSub = new MessagePubSub(">tcp://127.0.0.1", publishPort);
             pubSub.Subscribe(subscribePort, "");

@@ -136,7 +136,7 @@ namespace EvviRex.Tests
             return topics.Concat(heard).ToArray();
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
