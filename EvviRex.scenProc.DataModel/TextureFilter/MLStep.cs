@@ -122,25 +122,22 @@ namespace EvviRex.scenProc.DataModel.TextureFilter
                 log?.Invoke("The step has no sample points on its test images, its mask is empty", StepName(), DateTime.Now, EventLogLevel.Warning, string.Empty);
             }
 
-            var pixels = inputs[0].ToImage<Rgb, byte>(false).Mat.GetData();
-            var mask = new byte[pixels.Length / 3];
-            for (var i = 0; i < mask.Length; i++)
+            return Mask(inputs[0], (pixels, o) =>
             {
                 var best = int.MaxValue;
+                var set = false;
                 for (var s = 0; s < colors.Count; s++)
                 {
-                    int dr = pixels[3 * i] - colors[s][0], dg = pixels[3 * i + 1] - colors[s][1], db = pixels[3 * i + 2] - colors[s][2];
+                    int dr = pixels[o] - colors[s][0], dg = pixels[o + 1] - colors[s][1], db = pixels[o + 2] - colors[s][2];
                     var distance = dr * dr + dg * dg + db * db;
                     if (distance < best)
                     {
                         best = distance;
-                        mask[i] = classes[s] == 1 ? (byte)255 : (byte)0;
+                        set = classes[s] == 1;
                     }
                 }
-            }
-            var result = new Image<Gray, byte>(inputs[0].Size);
-            result.Mat.SetTo(mask);
-            return new[] { result.Mat };
+                return set;
+            });
         }
     }
 }

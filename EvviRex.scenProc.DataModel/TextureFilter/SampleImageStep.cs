@@ -89,20 +89,15 @@ namespace EvviRex.scenProc.DataModel.TextureFilter
                 log?.Invoke("The step has no sample images, its mask is empty", StepName(), DateTime.Now, EventLogLevel.Warning, string.Empty);
             }
 
-            var pixels = inputs[0].ToImage<Rgb, byte>(false).Mat.GetData();
-            var mask = new byte[pixels.Length / 3];
-            for (var i = 0; i < mask.Length; i++)
+            return Mask(inputs[0], (pixels, o) =>
             {
                 var inside = true;
                 for (var c = 0; c < 3; c++)
                 {
-                    inside &= pixels[3 * i + c] >= min[c] && pixels[3 * i + c] <= max[c];
+                    inside &= pixels[o + c] >= min[c] && pixels[o + c] <= max[c];
                 }
-                mask[i] = inside ? (byte)255 : (byte)0;
-            }
-            var result = new Image<Gray, byte>(inputs[0].Size);
-            result.Mat.SetTo(mask);
-            return new[] { result.Mat };
+                return inside;
+            });
         }
     }
 }

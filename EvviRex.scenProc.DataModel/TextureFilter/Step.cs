@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.Serialization;
 using Emgu.CV;
+using Emgu.CV.Structure;
 using EvviRex.Geometry;
 using EvviRex.Interfaces;
 
@@ -117,6 +118,22 @@ namespace EvviRex.scenProc.DataModel.TextureFilter
         protected virtual Mat[] Process(Mat[] inputs, EventLogMessage log)
         {
             return inputs;
+        }
+
+        /// <summary>
+        /// A mask of the input's size: 255 where isSet(rgb, offset) holds for the pixel at that offset, else 0.
+        /// </summary>
+        protected static Mat[] Mask(Mat input, Func<byte[], int, bool> isSet)
+        {
+            var pixels = input.ToImage<Rgb, byte>(false).Mat.GetData();
+            var mask = new byte[pixels.Length / 3];
+            for (var i = 0; i < mask.Length; i++)
+            {
+                mask[i] = isSet(pixels, 3 * i) ? (byte)255 : (byte)0;
+            }
+            var result = new Image<Gray, byte>(input.Size);
+            result.Mat.SetTo(mask);
+            return new[] { result.Mat };
         }
     }
 }
