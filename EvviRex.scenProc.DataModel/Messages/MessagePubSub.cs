@@ -28,7 +28,7 @@ namespace EvviRex.scenProc.Messages
     /// Publishes to and subscribes from a MessageBroker. The address is a NetMQ endpoint without
     /// its port, such as ">tcp://127.0.0.1"; the port given here is the broker's publish port.
     /// </summary>
-    public class MessagePubSub : IMessagePubSub, IDisposable
+    public class MessagePubSub : IMessagePubSub
     {
         private static readonly DataContractSerializer Serializer = new DataContractSerializer(typeof(WorkerMessage));
 
@@ -89,13 +89,6 @@ namespace EvviRex.scenProc.Messages
             {
                 publisher.SendMoreFrame(message.Topic).SendFrame(body);
             }
-        }
-
-        public void Dispose()
-        {
-            poller?.Dispose();
-            subscriber?.Dispose();
-            publisher.Dispose();
         }
     }
 }
