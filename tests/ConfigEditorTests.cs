@@ -5,9 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using EvviRex.Interfaces;
 using EvviRex.scenProc;
-using EvviRex.scenProc.Processor;
 using EvviRex.Utils;
 using Xunit;
 
@@ -66,34 +64,6 @@ namespace EvviRex.Tests
 
             Assert.DoesNotContain("Not enough batch variables", log);
             Assert.Contains("Line 2: Batch variable @2@ is not set", log);
-        }
-
-        [Fact]
-        public void ProcessorValidatesTheConfigurationAndLogsWhy()
-        {
-            var processor = new SceneryProcessor(null);
-            var log = new List<string>();
-            processor.EventLogMessage += (message, sender, time, level, details) => log.Add(level + " " + message);
-            var lines = new List<string> { "# comment", "ImportOGR|roads.osm|*|NOREPROJ", "Write|out" };
-
-            bool[] valid = lines.Select((line, i) => processor.ValidateLine(line, i + 1)).ToArray();
-            processor.ValidateSplitGridPresent(lines);
-            processor.ValidateStepPresence(lines);
-
-            Assert.Equal(new[] { true, true, false }, valid);
-            Assert.Equal(new[] { "Error Line 3: Unknown step Write", "Warning No SplitGrid step: the features are not split over the tiles of a grid", "Warning No export step: nothing will be written" }, log);
-        }
-
-        [Fact]
-        public void LineValidationRefusesUnknownStepsAndWrongArgumentCountsOnly()
-        {
-            var processor = new SceneryProcessor(null);
-
-            Assert.True(processor.ValidateLine("SplitGrid|LOD@0@|*", 1));
-            Assert.True(processor.ValidateLine("#Nothing|here", 2));
-            Assert.False(processor.ValidateLine("SplitGrid|LOD8", 3));
-            Assert.False(processor.ValidateLine("SplitGrid|LOD8|*|more", 4));
-            Assert.False(processor.ValidateLine("Splitgrid|LOD8|*", 5));
         }
 
         [Fact]

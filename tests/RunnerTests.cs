@@ -96,6 +96,7 @@ namespace EvviRex.Tests
                 Assert.Equal(90 / Math.Pow(2, lod), box.max.y - box.min.y, 9);
                 Assert.Equal(120 / Math.Pow(2, lod), box.max.x - box.min.x, 9);
             }
+            Assert.Equal(180, TerrainLod.GetFromCenterCoordinate(new Vector3D(180, 10, 0), 10).Extends.max.x, 9);
             Assert.Equal(TerrainLod.QMIDName(new Vector3D(0.1, 0.1, 0), 3), TerrainLod.QMIDName(new Vector3D(2.9, 2.1, 0), 3));
             Assert.NotEqual(TerrainLod.QMIDName(new Vector3D(0.1, 0.1, 0), 3), TerrainLod.QMIDName(new Vector3D(-0.1, 0.1, 0), 3));
         }

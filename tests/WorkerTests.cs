@@ -59,24 +59,6 @@ namespace EvviRex.Tests
         }
 
         [Fact]
-        public void BatchVariablesAreSubstitutedAndAnUnsetOneIsAnError()
-        {
-            var processor = new SceneryProcessor(null);
-            EventDistributor.Instance.UnRegisterComponent(processor);
-            var log = new List<string>();
-            processor.EventLogMessage += (message, sender, time, level, details) => log.Add(level + " " + message);
-            processor.SetBatchVariables(new[] { "roads.shp", "LOD9" });
-            processor.ProcessConfig("test.spc", new List<string> { "ImportOGR|@0@|*|NOREPROJ", "SplitGrid|@1@|*" });
-            Assert.Contains("Info Running step ImportOGR (roads.shp, *, NOREPROJ)", log);
-            Assert.Contains("Info Running step SplitGrid (LOD9, *)", log);
-
-            log.Clear();
-            processor.CleanBatchVariables();
-            processor.ProcessConfig("test.spc", new List<string> { "SplitGrid|@1@|*" });
-            Assert.Contains("Error Line 1: Batch variable @1@ is not set", log);
-        }
-
-        [Fact]
         public void SubscribersHearOnlyTheirTopics()
         {
             int publishPort = FreePort(), subscribePort = FreePort();

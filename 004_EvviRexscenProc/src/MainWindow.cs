@@ -100,16 +100,16 @@ namespace EvviRex.scenProc
                 failedLoad = true;
             }
             
+            ErrorHandler.ErrorHandler errorHandler = new ErrorHandler.ErrorHandler();
+
+            // Before the path check: its dialogs run the validation timer, which uses the processor.
+            this.scenProc = new SceneryProcessor(errorHandler);
+
+            CheckPaths();
+            
             EventDistributor.Instance.RegisterComponent(this);
 
             SetModeCombobox();
-
-            ErrorHandler.ErrorHandler errorHandler = new ErrorHandler.ErrorHandler();
-
-            this.scenProc = new SceneryProcessor(errorHandler);
-
-            // After the processor exists: the path check's dialogs run the validation timer, which uses it.
-            CheckPaths();
             
             SetEnabled(false);
 

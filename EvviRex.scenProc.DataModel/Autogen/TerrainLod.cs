@@ -44,7 +44,9 @@ namespace EvviRex.Autogen
         private static void GetIndices(Vector3D point, int lod, out int col, out int row)
         {
             double sizeLat = 90.0 / Math.Pow(2.0, lod);
-            col = (int)Math.Floor(point.x / (sizeLat * 4.0 / 3.0)) + (2 << lod);
+            double sizeLon = sizeLat * 4.0 / 3.0;
+            // 180 E belongs to the tile that ends there.
+            col = Math.Min((int)Math.Floor(point.x / sizeLon), (int)Math.Ceiling(180.0 / sizeLon) - 1) + (2 << lod);
             // The north pole belongs to the last row.
             row = Math.Min((int)Math.Floor(point.y / sizeLat) + (1 << lod), (2 << lod) - 1);
         }
