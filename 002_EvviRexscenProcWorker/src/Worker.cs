@@ -167,9 +167,12 @@ namespace EvviRex.scenProcWorker
                     Filename  = msg.Script,
                     Variables = msg.UserVariables
                 };
-                // The timer is armed before the busy check in StartJob, so a rejected job still
-                // resets the timeout of the job that is running.
-                SetTimeout(msg.MaximumDurationSeconds);
+                // The timer is armed only for a job that StartJob will take, so a rejected job
+                // leaves the timeout of the job that is running as it is.
+                if (!bwProcessor.IsBusy)
+                {
+                    SetTimeout(msg.MaximumDurationSeconds);
+                }
                 StartJob(request);
             }
             else if (message is CancelJob)
