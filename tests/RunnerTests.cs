@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using EvviRex.Autogen;
@@ -62,6 +63,22 @@ namespace EvviRex.Tests
                     worker.Kill();
                 File.Delete(good);
                 File.Delete(bad);
+            }
+        }
+
+        [Fact]
+        public void NotificationToAnUnreachableMailServerLeavesTheRunnerRunning()
+        {
+            scenProcBatchRunnerSettings.Default.PublishPort = WorkerTests.FreePort();
+            scenProcBatchRunnerSettings.Default.SubscribePort = WorkerTests.FreePort();
+            scenProcBatchRunnerSettings.Default.EmailAddress = "me@example.test";
+            // Nothing listens on this machine's mail port, so the connection is refused.
+            scenProcBatchRunnerSettings.Default.SMTPServer = "localhost";
+            using (var form = new MainForm())
+            {
+                // As the notification timer's tick calls it; an exception here ends the runner.
+                typeof(MainForm).GetMethod("TimNotificationTick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
             }
         }
 

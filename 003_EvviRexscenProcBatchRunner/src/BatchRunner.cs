@@ -342,7 +342,8 @@ namespace EvviRex.scenProcBatchRunner
         public void RequeueFailedJobs()
         {
             // Copies keep the original RequeueCount, so auto-requeue limits still apply to them,
-            // and the failed originals stay in the done list.
+            // and the failed originals stay in the done list, marked Requeued so that a second
+            // requeue does not copy them again.
             List<Job> reQueue = new List<Job>();
 
             foreach (Job job in jobsDone)
@@ -350,6 +351,7 @@ namespace EvviRex.scenProcBatchRunner
                 if (job.Status == JobStatus.Failed)
                 {
                     Job newJob = job.Copy();
+                    job.Status = JobStatus.Requeued;
 
                     reQueue.Add(newJob);
                 }

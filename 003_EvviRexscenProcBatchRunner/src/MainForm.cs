@@ -299,12 +299,13 @@ namespace EvviRex.scenProcBatchRunner
             }
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                FileStream s = new FileStream(dialog.FileName, FileMode.Create);
-                DataContractSerializer d = new DataContractSerializer(typeof(List<Job>));
-                // This is written as List<Job> because the load path reads back with the same
-                // contract type, and the two must match.
-                d.WriteObject(s, batchRunner.JobsQueue.ToList());
-                s.Close();
+                using (FileStream s = new FileStream(dialog.FileName, FileMode.Create))
+                {
+                    DataContractSerializer d = new DataContractSerializer(typeof(List<Job>));
+                    // This is written as List<Job> because the load path reads back with the same
+                    // contract type, and the two must match.
+                    d.WriteObject(s, batchRunner.JobsQueue.ToList());
+                }
                 scenProcBatchRunnerSettings.Default.LastQueueFile = dialog.FileName;
             }
         }
@@ -319,10 +320,12 @@ namespace EvviRex.scenProcBatchRunner
             }
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                FileStream s = new FileStream(dialog.FileName, FileMode.Open);
-                DataContractSerializer d = new DataContractSerializer(typeof(List<Job>));
-                var jobs = (List<Job>)d.ReadObject(s);
-                s.Close();
+                List<Job> jobs;
+                using (FileStream s = new FileStream(dialog.FileName, FileMode.Open))
+                {
+                    DataContractSerializer d = new DataContractSerializer(typeof(List<Job>));
+                    jobs = (List<Job>)d.ReadObject(s);
+                }
                 foreach (Job job in jobs)
                 {
                     // Loaded jobs start with an empty log, so a log stored with a saved queue is
@@ -403,13 +406,15 @@ namespace EvviRex.scenProcBatchRunner
         {
             // The SMTP server, user and password all come from user settings, and SSL is always
             // on.
-            SmtpClient sender = new SmtpClient(scenProcBatchRunnerSettings.Default.SMTPServer)
+            using (SmtpClient sender = new SmtpClient(scenProcBatchRunnerSettings.Default.SMTPServer)
             {
                 EnableSsl = true,
                 Credentials = new NetworkCredential(scenProcBatchRunnerSettings.Default.SMTPUser, scenProcBatchRunnerSettings.Default.SMTPPassword),
                 DeliveryMethod = SmtpDeliveryMethod.Network
-            };
-            sender.Send(msg);
+            })
+            {
+                sender.Send(msg);
+            }
         }
 
         void UpdateEmailNoticationSettings()
@@ -424,8 +429,20 @@ namespace EvviRex.scenProcBatchRunner
         {
             if (CheckSendEmail())
             {
-                MailMessage msg = ConstructEmailMessage();
-                SendEmail(msg);
+                // Disposing the message also disposes the map attachment's stream.
+                using (MailMessage msg = ConstructEmailMessage())
+                {
+                    try
+                    {
+                        SendEmail(msg);
+                    }
+                    catch (SmtpException ex)
+                    {
+                        // An unreachable server or a refused login must not end the runner; the next
+                        // tick tries again.
+                        Console.WriteLine("E-mail notification could not be sent: " + ex.Message);
+                    }
+                }
             }
         }
 
@@ -449,8 +466,9 @@ namespace EvviRex.scenProcBatchRunner
         {
             workflowFeeder = new WorkflowFeederForm();
             // Each click creates a new feeder and subscribes it to status reports and new jobs.
-            // Feeders created by earlier clicks stay subscribed.
+            // A feeder stops hearing the status reports once it is closed.
             ReportStatus += workflowFeeder.OnReportedStatus;
+            workflowFeeder.FormClosed += (s, a) => ReportStatus -= ((WorkflowFeederForm)s).OnReportedStatus;
             workflowFeeder.NewJobsToProcess += batchRunner.OnNewJobs;
             workflowFeeder.Show();
         }

@@ -131,20 +131,19 @@ namespace EvviRex.scenProcBatchRunner {
 		}
 
 		public void Save(string filename) {
-			FileStream fs = new FileStream(filename, FileMode.Create);
-
-			DataContractSerializer ser = new DataContractSerializer(typeof(Workflow));
-			ser.WriteObject(fs, this);
-			fs.Close();
+			using (FileStream fs = new FileStream(filename, FileMode.Create)) {
+				DataContractSerializer ser = new DataContractSerializer(typeof(Workflow));
+				ser.WriteObject(fs, this);
+			}
 			this.Filename = filename;
 		}
 
 		public static Workflow Load(string filename) {
-			FileStream fs = new FileStream(filename, FileMode.Open);
-
-			DataContractSerializer ser = new DataContractSerializer(typeof(Workflow));
-			Workflow ws = (Workflow)ser.ReadObject(fs);
-			fs.Close();
+			Workflow ws;
+			using (FileStream fs = new FileStream(filename, FileMode.Open)) {
+				DataContractSerializer ser = new DataContractSerializer(typeof(Workflow));
+				ws = (Workflow)ser.ReadObject(fs);
+			}
 			ws.Filename = filename;
 			// ActiveTiles is not a data member, so it is null after reading and must be recreated.
 			ws.ActiveTiles = new List<WorkflowTile>();
