@@ -1130,6 +1130,7 @@ namespace EvviRex.scenProc
                 }
             }
             _selectedStep = steps[index];
+            pgdStepProperties.SelectedObject = _selectedStep;
             picSteps.Invalidate();
             UpdateImage();
         }
@@ -1379,9 +1380,10 @@ namespace EvviRex.scenProc
         private void PicStepsMouseUp(object sender, MouseEventArgs e)
         {
             // A connection is made only when the button is released over a connector other than
-            // the one the drag started from.
+            // the one the drag started from, and of the other kind (an output onto an input or an
+            // input onto an output).
             if (_newConnectionConnector != null && _selectedConnector != null
-                && _newConnectionConnector != _selectedConnector)
+                && _newConnectionConnector != _selectedConnector && _newConnectionConnector.GetType() != _selectedConnector.GetType())
             {
                 if (_newConnectionReverse)
                 {
@@ -1813,8 +1815,13 @@ namespace EvviRex.scenProc
 
         private void cmdStepZoomOut_ButtonClick(object sender, EventArgs e)
         {
-            // The buttons change zoom by 0.1 and are not held to the wheel's 0.1 to 2 window.
-            UpdateStepZoom(-0.1f);
+            // The buttons change zoom by 0.1. Zooming out acts only above 0.15, so as with the wheel
+            // the zoom stays above about 0.05 and never reaches zero; zooming in is not held to the
+            // wheel's 2.
+            if (_stepZoom > 0.15f)
+            {
+                UpdateStepZoom(-0.1f);
+            }
         }
 
         private void cmdStepZoomIn_ButtonClick(object sender, EventArgs e)
