@@ -271,15 +271,18 @@ namespace EvviRex.scenProc
 
         private void AddSampleImageToList(string imgFile)
         {
+            // A missing file still gets a red placeholder item, as in AddImageToList, so list
+            // indices stay aligned with the step's sample images.
+            var image = new Image<Rgba, Byte>(32, 32, new Rgba(255, 0, 0, 255));
             if (File.Exists(imgFile))
             {
-                var image = new Image<Rgba, Byte>(imgFile);
+                image = new Image<Rgba, Byte>(imgFile);
                 image = image.Resize(32, 32, Inter.Cubic);
-                lstSampleImages.LargeImageList.Images.Add(image.Bitmap);
-                var itm = new ListViewItem();
-                itm.ImageIndex = lstSampleImages.LargeImageList.Images.Count - 1;
-                lstSampleImages.Items.Add(itm);
             }
+            lstSampleImages.LargeImageList.Images.Add(image.Bitmap);
+            var itm = new ListViewItem();
+            itm.ImageIndex = lstSampleImages.LargeImageList.Images.Count - 1;
+            lstSampleImages.Items.Add(itm);
         }
 
         private void UpdateTitle(string filename = "")
@@ -452,7 +455,7 @@ namespace EvviRex.scenProc
                 _stepRectangles.Add(step, rect);
             }
 
-            var pen = new Pen(Color.Black);
+            using var pen = new Pen(Color.Black);
             if (step == _selectedStep)
             {
                 pen.Width = 2;
@@ -476,9 +479,11 @@ namespace EvviRex.scenProc
             g.DrawImage(step.Icon(), step.Position.X + 7, step.Position.Y + 7, 66, 62);
             // The step type name sits inside the box above the bottom border. The user-given name
             // sits just below the box.
-            g.DrawString(step.StepName(), new Font("Arial", 6, FontStyle.Regular, GraphicsUnit.Point),
+            using var font = new Font("Arial", 6, FontStyle.Regular, GraphicsUnit.Point);
+            using var nameFont = new Font("Arial", 6, FontStyle.Italic, GraphicsUnit.Point);
+            g.DrawString(step.StepName(), font,
                 Brushes.Black, step.Position.X + 3, step.Position.Y + STEP_HEIGHT - STEP_BORDER - 1);
-            g.DrawString(step.Name, new Font("Arial", 6, FontStyle.Italic, GraphicsUnit.Point),
+            g.DrawString(step.Name, nameFont,
                 Brushes.Black, step.Position.X + 3, step.Position.Y + STEP_HEIGHT + 2);
 
             // Connectors are spaced evenly along the step height using integer division. With two
@@ -499,16 +504,17 @@ namespace EvviRex.scenProc
 
         private static void RenderConnection(int x0, int y0, int x1, int y1, Graphics g)
         {
-            var pen = new Pen(Color.Black);
+            using var pen = new Pen(Color.Black);
+            using var cap = new AdjustableArrowCap(6, 6, false);
             pen.Width = 2;
-            pen.CustomEndCap = new AdjustableArrowCap(6, 6, false);
+            pen.CustomEndCap = cap;
             g.DrawLine(pen, x0, y0, x1, y1);
         }
 
         private void RenderConnector(int x, int y, bool valid, bool output, Graphics g, Connector connector)
         {
-            var pen = new Pen(Color.Black);
-            Brush brush = new SolidBrush(Color.White);
+            using var pen = new Pen(Color.Black);
+            using var brush = new SolidBrush(Color.White);
             if (connector == _selectedConnector)
             {
                 pen.Width = 2;
@@ -519,7 +525,7 @@ namespace EvviRex.scenProc
             }
             if (output)
             {
-                brush = new SolidBrush(Color.LightGray);
+                brush.Color = Color.LightGray;
             }
 
             if (_updateDictionaries)
@@ -531,7 +537,8 @@ namespace EvviRex.scenProc
             g.FillEllipse(brush, x, y, CONNECTOR_SIZE, CONNECTOR_SIZE);
             g.DrawEllipse(pen, x, y, CONNECTOR_SIZE, CONNECTOR_SIZE);
 
-            g.DrawString(GetConnectorText(connector.ConnectorBands), new Font("Arial", 5, FontStyle.Italic, GraphicsUnit.Point),
+            using var font = new Font("Arial", 5, FontStyle.Italic, GraphicsUnit.Point);
+            g.DrawString(GetConnectorText(connector.ConnectorBands), font,
                 Brushes.Black, x + 2, y + 2);
         }
 
