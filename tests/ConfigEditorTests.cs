@@ -4,7 +4,11 @@ using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using EvviRex.Interfaces;
 using EvviRex.scenProc;
 using EvviRex.Utils;
 using Xunit;
@@ -35,6 +39,117 @@ namespace EvviRex.Tests
             string log = File.ReadAllText(Path.Combine(folder, "out.log"));
             Directory.Delete(folder, true);
             return log;
+        }
+
+        // The editor in this process, started as scenProc.exe is, on job.spc in a folder of its own. It records the
+        // progress messages of the scan and the run, in order.
+        private sealed class Editor : IReceiveProgressMessage, IDisposable
+        {
+            public readonly string Folder = Path.Combine(Path.GetTempPath(), "scenProcTest_" + Guid.NewGuid().ToString("N"));
+            public readonly List<string> Progress = new List<string>();
+            public MainWindow Window;
+            private System.Windows.Forms.Timer answer;
+            private readonly string currentFolder = Directory.GetCurrentDirectory();
+            private readonly SynchronizationContext context = SynchronizationContext.Current;
+
+            public Editor(string configuration)
+            {
+                Directory.CreateDirectory(Folder);
+                File.WriteAllText(FilePath("job.spc"), configuration);
+            }
+
+            public string FilePath(string name) => Path.Combine(Folder, name);
+
+            public void Start(params string[] args)
+            {
+                // The workers report to the window's thread, as under Application.Run.
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                Window = new MainWindow(new[] { FilePath("job.spc") }.Concat(args).ToArray());
+                EventDistributor.Instance.RegisterComponent(this);
+                Window.Show();
+            }
+
+            public T Get<T>(string field) => (T)typeof(MainWindow).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
+
+            public void Call(string method, object e) => typeof(MainWindow).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window, new[] { Window, e });
+
+            public void PumpUntil(Func<bool> done)
+            {
+                for (Stopwatch watch = Stopwatch.StartNew(); !done(); Thread.Sleep(1))
+                {
+                    Assert.True(watch.ElapsedMilliseconds < 20000, "timed out");
+                    Application.DoEvents();
+                }
+            }
+
+            // Clicks button on the next dialog the window opens, after doing before to it.
+            public void Answer(string button, Action<Form> before = null)
+            {
+                answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog != null)
+                    {
+                        answer.Dispose();
+                        before?.Invoke(dialog);
+                        dialog.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+                    }
+                };
+                answer.Start();
+            }
+
+            public void OnProgressMessage(double progress, string activity)
+            {
+                lock (Progress)
+                {
+                    Progress.Add(activity);
+                }
+            }
+
+            public void Dispose()
+            {
+                answer?.Dispose();
+                EventDistributor.Instance.UnRegisterComponent(this);
+                if (Window != null)
+                {
+                    EventDistributor.Instance.UnRegisterComponent(Window);
+                    Window.Dispose();
+                }
+                SynchronizationContext.SetSynchronizationContext(context);
+                Directory.SetCurrentDirectory(currentFolder);
+                Directory.Delete(Folder, true);
+            }
+        }
+
+        [Fact]
+        public void ARunStartedWhileTheQuickScanRunsWaitsForItAndKeepsTheControls()
+        {
+            string[] expected = { "Scanning big.osm", "Scanning small.osm", "ImportOGR", "ImportOGR", "SplitGrid", "ExportBGL", "Done" };
+            // First Run clicked during the scan the validation starts after the load, then the batch form.
+            foreach (string[] args in new[] { new string[0], new[] { "/run" } })
+            {
+                using (var editor = new Editor("ImportOGR|big.osm|*|NOREPROJ\nImportOGR|small.osm|*|NOREPROJ\nSplitGrid|LOD8|*\nExportBGL|out|name\n"))
+                {
+                    // Big enough that the scan is still reading it when the run starts.
+                    File.WriteAllText(editor.FilePath("big.osm"), "<osm>" + new StringBuilder().Insert(0, "<tag k=\"building\" v=\"yes\"/>", 200000) + "</osm>");
+                    File.WriteAllText(editor.FilePath("small.osm"), "<osm><tag k=\"highway\" v=\"road\"/></osm>");
+                    editor.Start(args);
+                    var scan = editor.Get<System.ComponentModel.BackgroundWorker>("bwScan");
+                    var run = editor.Get<System.ComponentModel.BackgroundWorker>("bwRun");
+                    bool enabledDuringRun = false;
+                    scan.RunWorkerCompleted += (sender, e) => enabledDuringRun |= run.IsBusy && editor.Get<ToolStripButton>("cmdRun").Enabled;
+                    if (args.Length == 0)
+                    {
+                        editor.PumpUntil(() => scan.IsBusy);
+                        editor.Call("cmdRun_Click", EventArgs.Empty);
+                    }
+                    editor.PumpUntil(() => !run.IsBusy && !scan.IsBusy && editor.Progress.Contains("Done"));
+
+                    Assert.Equal(expected, editor.Progress);
+                    Assert.False(enabledDuringRun);
+                }
+            }
         }
 
         [Fact]

@@ -361,6 +361,13 @@ namespace EvviRex.scenProc
 
         private void bwRun_DoWork(object sender, DoWorkEventArgs e)
         {
+            // A quick scan that is still running, such as the one the validation starts, uses the
+            // same processor, so the run starts once it has ended.
+            while (bwScan.IsBusy)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+
             // This runs on the worker thread and uses only the text captured in RunConfiguration
             // or ScanAttributesConfiguration.
             this.scenProc.ProcessConfig(spcFilename, GetCommands());
@@ -1030,6 +1037,12 @@ namespace EvviRex.scenProc
             if (!autoRun)
             {
                 RaiseTriggerConfigurationReload(ConfigurationChange.ScanAttributes);
+            }
+
+            // A run that waited for this scan keeps the status strip and the controls until it ends.
+            if (bwRun.IsBusy)
+            {
+                return;
             }
 
             statusStrip.Visible = false;
