@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using DigitalRune.Windows.TextEditor;
 using EvviRex.Interfaces;
 using EvviRex.scenProc;
 using EvviRex.Utils;
@@ -149,6 +150,22 @@ namespace EvviRex.Tests
                     Assert.Equal(expected, editor.Progress);
                     Assert.False(enabledDuringRun);
                 }
+            }
+        }
+
+        [Fact]
+        public void AFolderPickedForAnEmptyArgumentIsPutThere()
+        {
+            using (var editor = new Editor("ExportBGL||name\n"))
+            {
+                editor.Start();
+                TextEditorControl text = editor.Get<TextEditorControl>("txtConfiguration");
+                text.ActiveTextAreaControl.Caret.Column = 10;
+                // The dialog's first folder is the desktop.
+                editor.Answer("OK", dialog => { TreeView tree = dialog.Controls.OfType<TreeView>().Single(); tree.SelectedNode = tree.Nodes[0]; });
+                editor.Call("selectFolderToolStripMenuItem_Click", EventArgs.Empty);
+
+                Assert.Equal($"ExportBGL|{Environment.GetFolderPath(Environment.SpecialFolder.Desktop)}|name\r\n", text.Text);
             }
         }
 

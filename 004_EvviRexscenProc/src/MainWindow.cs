@@ -819,11 +819,12 @@ namespace EvviRex.scenProc
                 {
                     string filepath = openFileDialog.FileName;
 
-                    // An existing value is replaced by text within the line. For an empty argument
-                    // the path is inserted at the caret.
+                    // An existing value is replaced where it stands, from the '|' before the caret.
+                    // For an empty argument the path is inserted at the caret.
                     if (value.Length > 0)
                     {
-                        lineText = lineText.Replace(value, filepath);
+                        int start = lineText.LastIndexOf('|', caret.Column - 1) + 1;
+                        lineText = lineText.Remove(start, value.Length).Insert(start, filepath);
                     }
                     else
                     {
@@ -855,7 +856,10 @@ namespace EvviRex.scenProc
                 {
                     string filepath = folderBrowserDialog.SelectedPath;
 
-                    lineText = value.Length > 0 ? lineText.Replace(value, filepath) : lineText.Insert(caret.Column, filepath);
+                    // The value is replaced where it stands, from the '|' before the caret; an empty
+                    // one starts at the caret, so the path is inserted there.
+                    int start = lineText.LastIndexOf('|', caret.Column - 1) + 1;
+                    lineText = lineText.Remove(start, value.Length).Insert(start, filepath);
 
                     txtConfiguration.Document.Replace(lineSegment.Offset, lineSegment.Length, lineText);
                 }
@@ -1366,7 +1370,8 @@ namespace EvviRex.scenProc
 
                 if (value.Length > 0)
                 {
-                    lineText = lineText.Replace(value, guid);
+                    int start = lineText.LastIndexOf('|', caret.Column - 1) + 1;
+                    lineText = lineText.Remove(start, value.Length).Insert(start, guid);
                 }
                 else
                 {
