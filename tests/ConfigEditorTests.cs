@@ -170,6 +170,34 @@ namespace EvviRex.Tests
         }
 
         [Fact]
+        public void ADroppedFileAsksToSaveTheEditsAndOneThatDoesNotLoadLeavesTheOpenFile()
+        {
+            using (var editor = new Editor("ExportBGL|out|name\n"))
+            {
+                File.WriteAllText(editor.FilePath("other.spc"), "SplitGrid|LOD8|*\n");
+                editor.Start();
+                TextEditorControl text = editor.Get<TextEditorControl>("txtConfiguration");
+                DragEventArgs Drop(string path) => new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+
+                text.Document.TextContent = "ExportBGL|out|edited";
+                editor.Answer("Yes");
+                editor.Call("txtConfiguration_DragDrop", Drop(editor.FilePath("other.spc")));
+
+                Assert.Equal("ExportBGL|out|edited", File.ReadAllText(editor.FilePath("job.spc")));
+                Assert.Equal("SplitGrid|LOD8|*\r\n", text.Text);
+
+                // A folder is no file to load: the error is logged and a save still goes to other.spc.
+                editor.Call("txtConfiguration_DragDrop", Drop(editor.Folder));
+                editor.Get<EvviRex.EventLog.EventLog>("eventLog1").WriteEventLogToFile(editor.FilePath("log.txt"));
+                text.Document.TextContent = "SplitGrid|LOD9|*";
+                editor.Call("cmdSave_Click", EventArgs.Empty);
+
+                Assert.Contains("File not found or no access: " + editor.Folder, File.ReadAllText(editor.FilePath("log.txt")));
+                Assert.Equal("SplitGrid|LOD9|*", File.ReadAllText(editor.FilePath("other.spc")));
+            }
+        }
+
+        [Fact]
         public void BatchModeRunsTheFileWritesTheLogAndCloses()
         {
             string log = RunBatch(Configuration, "8", "name");

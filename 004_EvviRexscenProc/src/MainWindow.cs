@@ -960,9 +960,12 @@ namespace EvviRex.scenProc
 
         private void txtConfiguration_DragDrop(object sender, DragEventArgs e)
         {
+            // The editor keeps this file's text until the dropped file has loaded.
+            string openFilename = spcFilename;
             try
             {
                 Array files = (Array)e.Data.GetData(DataFormats.FileDrop);
+                CheckUnsavedChanges();
                 // Only the first dropped file is opened.
                 spcFilename = files.GetValue(0).ToString();
                     
@@ -970,7 +973,15 @@ namespace EvviRex.scenProc
             }
             catch
             {
-
+                // A file that cannot be read leaves the open one as it was, so edits are still
+                // saved to it.
+                this.RaiseEventLogMessage($"File not found or no access: {spcFilename}", EventLogLevel.Error);
+                spcFilename = openFilename;
+                firstLoad = 0;
+                if (spcFilename != null)
+                {
+                    SceneryProcessor.SetWorkingFolder(spcFilename);
+                }
             }
         }
 
