@@ -82,8 +82,9 @@ namespace EvviRex.scenProc
                         }
                         else if (args[c] == "/log")
                         {
-                            saveLogAfterFinish = true;
-                            saveLogFileName = args[c + 1];
+                            // Without a file name after the switch no log is written.
+                            saveLogAfterFinish = c + 1 < args.Length;
+                            saveLogFileName = saveLogAfterFinish ? args[c + 1] : null;
                             // The file name is consumed here so it is not taken as a batch
                             // variable.
                             c++;
