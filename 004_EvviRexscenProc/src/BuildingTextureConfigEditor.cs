@@ -121,6 +121,9 @@ namespace EvviRex.scenProc
             {
                 pgdTextureConfig.SelectedObject = null;
                 _currentBuildingTexture = null;
+                // The picture and the charts of the texture let go of are cleared as well.
+                SetTextureImage();
+                picQualityIndicator.Invalidate();
             }
             else
             {
@@ -177,6 +180,8 @@ namespace EvviRex.scenProc
 
         private void SetTextureImage()
         {
+            // The segment shown is cut anew from the texture on every call.
+            picWindows.Image?.Dispose();
             picWindows.Image = null;
 
             if (_currentBuildingTexture != null)
@@ -188,7 +193,9 @@ namespace EvviRex.scenProc
                 if (currentTexturePath != _currentBuildingTexture.File)
                 {
                     currentTexturePath = _currentBuildingTexture.File;
+                    ITextureImage previousTextureImage = currentTextureImage;
                     currentTextureImage = reader.Read(_currentBuildingTexture.File);
+                    previousTextureImage?.Image.Dispose();
                 }                
                 // Offset and size are fractions of the full image, from 0 to 1. For example,
                 // OffsetX 0.25 and SizeX 0.5 on a 1024 px wide image cut the segment from x 256,
@@ -250,7 +257,7 @@ namespace EvviRex.scenProc
                     PointF p2 = new PointF(1.0f, h);
                     PointF p11 = PointToPictureBox(p1);
                     PointF p12 = PointToPictureBox(p2);
-                    Pen pen = new Pen(Color.Yellow, 2);
+                    using Pen pen = new Pen(Color.Yellow, 2);
                     pen.DashStyle = DashStyle.Dash;
                     e.Graphics.DrawLine(pen, p11.X, p11.Y, p12.X, p12.Y);
                 }
@@ -266,19 +273,21 @@ namespace EvviRex.scenProc
                         // 0.25) sized 0.2x0.2.
                         extendedWindow.Inflate(_currentBuildingTexture.WindowOffSetX, _currentBuildingTexture.WindowOffsetY);
                         RectangleF p1 = WindowToPictureBox(extendedWindow);
-                        Pen pen = new Pen(Color.OrangeRed, 2);
+                        using Pen pen = new Pen(Color.OrangeRed, 2);
                         pen.DashStyle = DashStyle.Dash;
                         e.Graphics.DrawRectangle(pen, p1.X, p1.Y, p1.Width, p1.Height);
                     }
 
                     RectangleF r = WindowToPictureBox(window);
-                    e.Graphics.DrawRectangle(new Pen(Color.Red, 2), r.X, r.Y, r.Width, r.Height);
+                    using Pen red = new Pen(Color.Red, 2);
+                    e.Graphics.DrawRectangle(red, r.X, r.Y, r.Width, r.Height);
                 }
 
                 if (editMode == WindowEditMode.Draw && mouseDownLocation != Point.Empty)
                 {
                     RectangleF r = GetDrawRectangle();
-                    e.Graphics.DrawRectangle(new Pen(Color.Green, 2), r.X, r.Y, r.Width, r.Height);
+                    using Pen green = new Pen(Color.Green, 2);
+                    e.Graphics.DrawRectangle(green, r.X, r.Y, r.Width, r.Height);
                 }
             }
         }
@@ -448,9 +457,10 @@ namespace EvviRex.scenProc
                             c = Color.FromArgb(0xFF, Convert.ToInt32(510 * facilitated), 0x00);
                         }
 
-                        g.FillRectangle(new SolidBrush(c), r);
+                        using SolidBrush brush = new SolidBrush(c);
+                        g.FillRectangle(brush, r);
                     }
-                    g.DrawRectangle(new Pen(Color.Black, 1), r);
+                    g.DrawRectangle(Pens.Black, r);
                 }
             }
         }
@@ -490,7 +500,8 @@ namespace EvviRex.scenProc
                 lengthMax = widthMax * _currentBuildingTexture.SizeY / _currentBuildingTexture.SizeX;
             }
 
-            e.Graphics.DrawString("Texture", new Font(SystemFonts.DefaultFont, FontStyle.Bold), Brushes.Black, 0, 0);
+            using Font bold = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
+            e.Graphics.DrawString("Texture", bold, Brushes.Black, 0, 0);
             // The last argument scales the percentage before colouring. It is 2 here, 4 for the
             // gable without windows and 1 for the gable with windows, so each chart reaches green
             // at a different raw percentage.
@@ -498,12 +509,12 @@ namespace EvviRex.scenProc
             RenderLegendX(e.Graphics, widthMax, 16 + NumTileY * TileSizeY);
             RenderLegendY(e.Graphics, lengthMax, 16);
 
-            e.Graphics.DrawString("Gable (no window)", new Font(SystemFonts.DefaultFont, FontStyle.Bold), Brushes.Black, 0, NumTileY * TileSizeY + 48);
+            e.Graphics.DrawString("Gable (no window)", bold, Brushes.Black, 0, NumTileY * TileSizeY + 48);
             RenderQualityTiles(e.Graphics, BuildingTexture.MappingMode.GableAspectCorrection, NumTileY * TileSizeY + 64, 4);
             RenderLegendX(e.Graphics, widthMax, 256);
             RenderLegendY(e.Graphics, 60, NumTileY * TileSizeY + 64);
 
-            e.Graphics.DrawString("Gable (window)", new Font(SystemFonts.DefaultFont, FontStyle.Bold), Brushes.Black, 0, 2 * NumTileY * TileSizeY + 96);
+            e.Graphics.DrawString("Gable (window)", bold, Brushes.Black, 0, 2 * NumTileY * TileSizeY + 96);
             RenderQualityTiles(e.Graphics, BuildingTexture.MappingMode.GableWindowAspectCorrectionAndWindows, 2 * NumTileY * TileSizeY + 112, 1);
             RenderLegendX(e.Graphics, widthMax, 400);
             RenderLegendY(e.Graphics, 60, 2 * NumTileY * TileSizeY + 112);
