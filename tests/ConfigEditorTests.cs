@@ -72,7 +72,7 @@ namespace EvviRex.Tests
 
             public T Get<T>(string field) => (T)typeof(MainWindow).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
 
-            public void Call(string method, object e) => typeof(MainWindow).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window, new[] { Window, e });
+            public void Call(string method, object e, object sender = null) => typeof(MainWindow).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window, new[] { sender ?? Window, e });
 
             public void PumpUntil(Func<bool> done)
             {
@@ -170,7 +170,7 @@ namespace EvviRex.Tests
         }
 
         [Fact]
-        public void ADroppedFileAsksToSaveTheEditsAndOneThatDoesNotLoadLeavesTheOpenFile()
+        public void ADroppedFileAsksToSaveTheEditsAndAFileThatDoesNotLoadLeavesTheOpenFile()
         {
             using (var editor = new Editor("ExportBGL|out|name\n"))
             {
@@ -186,13 +186,16 @@ namespace EvviRex.Tests
                 Assert.Equal("ExportBGL|out|edited", File.ReadAllText(editor.FilePath("job.spc")));
                 Assert.Equal("SplitGrid|LOD8|*\r\n", text.Text);
 
-                // A folder is no file to load: the error is logged and a save still goes to other.spc.
+                // A folder is no file to load, nor is a recent file deleted since: the errors are logged and a save still
+                // goes to other.spc.
                 editor.Call("txtConfiguration_DragDrop", Drop(editor.Folder));
+                editor.Call("OpenRecentFile_Click", EventArgs.Empty, new ToolStripMenuItem(editor.FilePath("gone.spc")));
                 editor.Get<EvviRex.EventLog.EventLog>("eventLog1").WriteEventLogToFile(editor.FilePath("log.txt"));
                 text.Document.TextContent = "SplitGrid|LOD9|*";
                 editor.Call("cmdSave_Click", EventArgs.Empty);
 
                 Assert.Contains("File not found or no access: " + editor.Folder, File.ReadAllText(editor.FilePath("log.txt")));
+                Assert.Contains("File not found or no access: " + editor.FilePath("gone.spc"), File.ReadAllText(editor.FilePath("log.txt")));
                 Assert.Equal("SplitGrid|LOD9|*", File.ReadAllText(editor.FilePath("other.spc")));
             }
         }

@@ -1087,6 +1087,13 @@ namespace EvviRex.scenProc
 
         private void OpenRecentFile_Click(object sender, EventArgs e)
         {
+            // A file moved or deleted since is not loaded, as at start-up; loading it would throw.
+            if (!File.Exists(sender.ToString()))
+            {
+                this.RaiseEventLogMessage($"File not found or no access: {sender}", EventLogLevel.Error);
+                return;
+            }
+
             CheckUnsavedChanges();
             
             spcFilename = sender.ToString();
