@@ -1,6 +1,9 @@
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using EvviRex.Object.Processor.Building;
+using EvviRex.scenProc;
 using Xunit;
 using Mode = EvviRex.Object.Processor.Building.BuildingTexture.MappingMode;
 
@@ -70,6 +73,31 @@ namespace EvviRex.Tests
             // A texture that is not in the group (the editor's previous one after New or Load) stays out.
             config.MoveTexture(new BuildingTexture(), "b", "c");
             Assert.False(config.Textures.ContainsKey("c"));
+        }
+
+        [Fact]
+        public void ATextureFileThatCannotBeReadLeavesThePictureEmpty()
+        {
+            BuildingTexture texture = new BuildingTexture { File = "missing.dds" };
+            texture.Windows.Add(new RectangleF(0.1f, 0.2f, 0.3f, 0.4f));
+            TextureConfiguration config = new TextureConfiguration();
+            config.AddTexture(texture, "houses");
+
+            using (var editor = new BuildingTextureConfigEditor())
+            using (var bitmap = new Bitmap(100, 100))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                object Call(string method, params object[] args) => typeof(BuildingTextureConfigEditor).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, args);
+                FieldInfo Field(string name) => typeof(BuildingTextureConfigEditor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                // As a loaded configuration whose texture is not there, with that texture picked in the list.
+                editor.Show();
+                Field("textureConfig").SetValue(editor, config);
+                Call("UpdateTextureList", texture, false);
+                Call("picWindows_Paint", editor, new PaintEventArgs(g, new Rectangle(0, 0, 100, 100)));
+
+                Assert.Same(texture, ((PropertyGrid)Field("pgdTextureConfig").GetValue(editor)).SelectedObject);
+                Assert.Null(((PictureBox)Field("picWindows").GetValue(editor)).Image);
+            }
         }
     }
 }

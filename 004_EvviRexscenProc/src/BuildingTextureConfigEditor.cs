@@ -193,10 +193,22 @@ namespace EvviRex.scenProc
                 if (currentTexturePath != _currentBuildingTexture.File)
                 {
                     currentTexturePath = _currentBuildingTexture.File;
-                    ITextureImage previousTextureImage = currentTextureImage;
-                    currentTextureImage = reader.Read(_currentBuildingTexture.File);
-                    previousTextureImage?.Image.Dispose();
+                    currentTextureImage?.Image.Dispose();
+                    // A file that is missing or no image System.Drawing reads (a DDS texture, say)
+                    // leaves the picture empty.
+                    try
+                    {
+                        currentTextureImage = reader.Read(_currentBuildingTexture.File);
+                    }
+                    catch (Exception)
+                    {
+                        currentTextureImage = null;
+                    }
                 }                
+                if (currentTextureImage == null)
+                {
+                    return;
+                }
                 // Offset and size are fractions of the full image, from 0 to 1. For example,
                 // OffsetX 0.25 and SizeX 0.5 on a 1024 px wide image cut the segment from x 256,
                 // 512 px wide.
@@ -245,7 +257,8 @@ namespace EvviRex.scenProc
 
         private void picWindows_Paint(object sender, PaintEventArgs e)
         {
-            if (_currentBuildingTexture != null)
+            // The windows are drawn over the picture, so there is nothing to draw without one.
+            if (_currentBuildingTexture != null && picWindows.Image != null)
             {
                 if (_currentBuildingTexture.GroundFloorHeight > 0)
                 {
