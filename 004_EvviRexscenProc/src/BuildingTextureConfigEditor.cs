@@ -121,7 +121,7 @@ namespace EvviRex.scenProc
             {
                 pgdTextureConfig.SelectedObject = null;
                 _currentBuildingTexture = null;
-                // The picture and the charts of the texture let go of are cleared as well.
+                // With nothing selected, the picture and charts of the previous texture go too.
                 SetTextureImage();
                 picQualityIndicator.Invalidate();
             }
