@@ -82,8 +82,9 @@ namespace EvviRex.scenProc
                         }
                         else if (args[c] == "/log")
                         {
-                            saveLogAfterFinish = true;
-                            saveLogFileName = args[c + 1];
+                            // Without a file name after the switch no log is written.
+                            saveLogAfterFinish = c + 1 < args.Length;
+                            saveLogFileName = saveLogAfterFinish ? args[c + 1] : null;
                             // The file name is consumed here so it is not taken as a batch
                             // variable.
                             c++;
@@ -361,6 +362,13 @@ namespace EvviRex.scenProc
 
         private void bwRun_DoWork(object sender, DoWorkEventArgs e)
         {
+            // A quick scan that is still running, such as the one the validation starts, uses the
+            // same processor, so the run starts once it has ended.
+            while (bwScan.IsBusy)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+
             // This runs on the worker thread and uses only the text captured in RunConfiguration
             // or ScanAttributesConfiguration.
             this.scenProc.ProcessConfig(spcFilename, GetCommands());
@@ -812,11 +820,12 @@ namespace EvviRex.scenProc
                 {
                     string filepath = openFileDialog.FileName;
 
-                    // An existing value is replaced by text within the line. For an empty argument
-                    // the path is inserted at the caret.
+                    // An existing value is replaced where it stands, from the '|' before the caret.
+                    // For an empty argument the path is inserted at the caret.
                     if (value.Length > 0)
                     {
-                        lineText = lineText.Replace(value, filepath);
+                        int start = lineText.LastIndexOf('|', caret.Column - 1) + 1;
+                        lineText = lineText.Remove(start, value.Length).Insert(start, filepath);
                     }
                     else
                     {
@@ -848,7 +857,10 @@ namespace EvviRex.scenProc
                 {
                     string filepath = folderBrowserDialog.SelectedPath;
 
-                    lineText = value.Length > 0 ? lineText.Replace(value, filepath) : lineText.Insert(caret.Column, filepath);
+                    // The value is replaced where it stands, from the '|' before the caret; an empty
+                    // one starts at the caret, so the path is inserted there.
+                    int start = lineText.LastIndexOf('|', caret.Column - 1) + 1;
+                    lineText = lineText.Remove(start, value.Length).Insert(start, filepath);
 
                     txtConfiguration.Document.Replace(lineSegment.Offset, lineSegment.Length, lineText);
                 }
@@ -949,9 +961,12 @@ namespace EvviRex.scenProc
 
         private void txtConfiguration_DragDrop(object sender, DragEventArgs e)
         {
+            // The editor keeps this file's text until the dropped file has loaded.
+            string openFilename = spcFilename;
             try
             {
                 Array files = (Array)e.Data.GetData(DataFormats.FileDrop);
+                CheckUnsavedChanges();
                 // Only the first dropped file is opened.
                 spcFilename = files.GetValue(0).ToString();
                     
@@ -959,7 +974,15 @@ namespace EvviRex.scenProc
             }
             catch
             {
-
+                // A file that cannot be read leaves the open one as it was, so edits are still
+                // saved to it.
+                this.RaiseEventLogMessage($"File not found or no access: {spcFilename}", EventLogLevel.Error);
+                spcFilename = openFilename;
+                firstLoad = 0;
+                if (spcFilename != null)
+                {
+                    SceneryProcessor.SetWorkingFolder(spcFilename);
+                }
             }
         }
 
@@ -1032,6 +1055,12 @@ namespace EvviRex.scenProc
                 RaiseTriggerConfigurationReload(ConfigurationChange.ScanAttributes);
             }
 
+            // A run that waited for this scan keeps the status strip and the controls until it ends.
+            if (bwRun.IsBusy)
+            {
+                return;
+            }
+
             statusStrip.Visible = false;
 
             if (TaskbarManager.IsPlatformSupported)
@@ -1058,6 +1087,13 @@ namespace EvviRex.scenProc
 
         private void OpenRecentFile_Click(object sender, EventArgs e)
         {
+            // A file moved or deleted since is not loaded, as at start-up; loading it would throw.
+            if (!File.Exists(sender.ToString()))
+            {
+                this.RaiseEventLogMessage($"File not found or no access: {sender}", EventLogLevel.Error);
+                return;
+            }
+
             CheckUnsavedChanges();
             
             spcFilename = sender.ToString();
@@ -1353,7 +1389,8 @@ namespace EvviRex.scenProc
 
                 if (value.Length > 0)
                 {
-                    lineText = lineText.Replace(value, guid);
+                    int start = lineText.LastIndexOf('|', caret.Column - 1) + 1;
+                    lineText = lineText.Remove(start, value.Length).Insert(start, guid);
                 }
                 else
                 {
