@@ -151,8 +151,7 @@ namespace EvviRex.scenProcBatchRunner
                 {
                     // The original stays in the done list marked Requeued; a copy with a new ID
                     // goes back in the queue.
-                    Job jobr = job.Requeue();
-                    AddJob(jobr);
+                    AddJob(job.Requeue());
 
                     JobsRequeued++;
                 }
@@ -192,14 +191,14 @@ namespace EvviRex.scenProcBatchRunner
             // switches off once the queue has run dry.
             if (ProcessQueue && this.JobsQueue.Count > 0)
             {
-                int nextJob = 0;
+                int nextJobIndex = 0;
                 if (ProcessRandomOrder)
                 {
                     // The upper bound passed here is Count - 1.
-                    nextJob = RandomHelper.Instance.Next(0, jobsQueue.Count - 1);
+                    nextJobIndex = RandomHelper.Instance.Next(0, jobsQueue.Count - 1);
                 }
 
-                Job job = this.JobsQueue[nextJob];
+                Job job = this.JobsQueue[nextJobIndex];
 
                 // The job is assigned and published before removal, so the index still refers to
                 // this job.
@@ -207,7 +206,7 @@ namespace EvviRex.scenProcBatchRunner
 
                 this.PublishStartJob(worker.ID, job);
 
-                jobsQueue.RemoveAt(nextJob);
+                jobsQueue.RemoveAt(nextJobIndex);
                 GuiEvents.Enqueue(new BatchRunnerGuiEvent(BatchRunnerGuiEventType.JobQueueRemoveItem, job));
             }
             else
@@ -228,7 +227,7 @@ namespace EvviRex.scenProcBatchRunner
             msg.Script = job.Script;
             msg.UserVariables = job.UserVariables.ToArray();
             // MaxJobTime is held in minutes; the message carries seconds, so 30 becomes 1800.
-            msg.MaximumDurationSeconds = scenProcBatchRunnerSettings.Default.MaxJobTime * 60; ;
+            msg.MaximumDurationSeconds = scenProcBatchRunnerSettings.Default.MaxJobTime * 60;
 
             this.pubSub.PublishMessage(msg);
         }
@@ -307,7 +306,7 @@ namespace EvviRex.scenProcBatchRunner
             GuiEvents.Enqueue(new BatchRunnerGuiEvent(BatchRunnerGuiEventType.JobQueueRefresh));
         }
 
-        #region pubm handlers
+        #region Done list commands
 
         public void ClearJobsDone()
         {
@@ -322,19 +321,19 @@ namespace EvviRex.scenProcBatchRunner
 
         public void RemoveSucceededJobs()
         {
-            List<Job> noSuceeded = new List<Job>();
+            List<Job> notSucceeded = new List<Job>();
 
             foreach (Job job in jobsDone)
             {
                 if (job.Status != JobStatus.Succeeded)
                 {
-                    noSuceeded.Add(job);
+                    notSucceeded.Add(job);
                 }
             }
 
             // A new list replaces the old one, so lists taken earlier from JobsDone still show the
             // removed jobs.
-            jobsDone = noSuceeded;
+            jobsDone = notSucceeded;
 
             GuiEvents.Enqueue(new BatchRunnerGuiEvent(BatchRunnerGuiEventType.JobsDoneRefresh));
         }
@@ -344,7 +343,7 @@ namespace EvviRex.scenProcBatchRunner
             // Copies keep the original RequeueCount, so auto-requeue limits still apply to them,
             // and the failed originals stay in the done list, marked Requeued so that a second
             // requeue does not copy them again.
-            List<Job> reQueue = new List<Job>();
+            List<Job> jobsToRequeue = new List<Job>();
 
             foreach (Job job in jobsDone)
             {
@@ -353,11 +352,11 @@ namespace EvviRex.scenProcBatchRunner
                     Job newJob = job.Copy();
                     job.Status = JobStatus.Requeued;
 
-                    reQueue.Add(newJob);
+                    jobsToRequeue.Add(newJob);
                 }
             }
 
-            AddJobs(reQueue);
+            AddJobs(jobsToRequeue);
         }
 
         #endregion
@@ -374,14 +373,14 @@ namespace EvviRex.scenProcBatchRunner
                 {
                     double multiplier = Convert.ToDouble(this.jobsQueue.Count) / Convert.ToDouble(this.jobsDone.Count);
 
-                    TimeSpan tsr = new TimeSpan(0, 0, 0);
-                    TimeSpan dt = DateTime.Now - ProcessingStarted;
+                    TimeSpan remaining = new TimeSpan(0, 0, 0);
+                    TimeSpan elapsed = DateTime.Now - ProcessingStarted;
                     // Duration keeps the span positive if the clock moved back.
-                    dt = dt.Duration();
+                    elapsed = elapsed.Duration();
 
-                    tsr = new TimeSpan(0, 0, Convert.ToInt32(dt.TotalSeconds * multiplier));
+                    remaining = new TimeSpan(0, 0, Convert.ToInt32(elapsed.TotalSeconds * multiplier));
 
-                    return String.Format("{0}", DateTime.Now + tsr);
+                    return String.Format("{0}", DateTime.Now + remaining);
                 }
                 else
                 {
@@ -402,11 +401,11 @@ namespace EvviRex.scenProcBatchRunner
         /// </summary>
         public void CheckIdleWorkers()
         {
-            foreach (Worker item in this.Workers)
+            foreach (Worker worker in this.Workers)
             {
-                if (item.Status == WorkerStatus.Idle)
+                if (worker.Status == WorkerStatus.Idle)
                 {
-                    StartNextJob(item);
+                    StartNextJob(worker);
                 }
             }
         }
@@ -427,7 +426,7 @@ namespace EvviRex.scenProcBatchRunner
                 scenProcBatchRunnerSettings.Default.RequeueCount = requeueCount;
             }
             // An empty folder turns auto-saving of logs off; only the empty string does, not null.
-            scenProcBatchRunnerSettings.Default.AutoSaveLogs = !(logFolder == string.Empty);
+            scenProcBatchRunnerSettings.Default.AutoSaveLogs = logFolder != string.Empty;
             if (scenProcBatchRunnerSettings.Default.AutoSaveLogs)
             {
                 scenProcBatchRunnerSettings.Default.LogFileFolder = logFolder;

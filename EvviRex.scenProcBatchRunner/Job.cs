@@ -45,14 +45,12 @@ namespace EvviRex.scenProcBatchRunner
 
         public Job Copy()
         {
-            Job newJob = new Job
+            return new Job
             {
                 Script = this.Script,
                 UserVariables = this.UserVariables,
                 RequeueCount = this.RequeueCount
             };
-
-            return newJob;
         }
 
         public override string ToString()

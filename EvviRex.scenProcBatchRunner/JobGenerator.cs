@@ -12,8 +12,7 @@ namespace EvviRex.scenProcBatchRunner
     public class JobGenerator
     {
         /// <summary>
-        /// Size of UserVariables; the CustomGroup and CustomScript cases also subtract multiples of
-        /// it to find their array index.
+        /// Size of UserVariables.
         /// </summary>
         private const int NUM_USERVAR = 10;
 
@@ -104,7 +103,7 @@ namespace EvviRex.scenProcBatchRunner
             int minTileX = Convert.ToInt32(Math.Floor(minLon / SizeLon));
             int maxTileX = Convert.ToInt32(Math.Ceiling(maxLon / SizeLon));
 
-            WaterMask wm = new WaterMask(LOD);
+            WaterMask waterMask = new WaterMask(LOD);
 
 
             for (TileX = minTileX; TileX < maxTileX; TileX++)
@@ -115,7 +114,7 @@ namespace EvviRex.scenProcBatchRunner
 
                     // Water is judged only at the tile centre, so a tile with land away from its
                     // centre can still be skipped.
-                    if (excludeWater && wm.IsWater(TileCenter))
+                    if (excludeWater && waterMask.IsWater(TileCenter))
                     {
                         continue;
                     }
@@ -162,9 +161,9 @@ namespace EvviRex.scenProcBatchRunner
                 case UserVariableType.LOD12Name:
                 case UserVariableType.LOD13Name:
                     {
-                        // The enum values of the LOD names start at 100; the lookup then uses the
-                        // level plus 2.
-                        int lod = Convert.ToInt32(userVarType) - 100;
+                        // The LOD names follow LOD0Name in order; the lookup then uses the level
+                        // plus 2.
+                        int lod = userVarType - UserVariableType.LOD0Name;
                         return TerrainLod.GetFromCenterCoordinate(TileCenter, lod + 2).Name;
                     }
 
@@ -177,10 +176,9 @@ namespace EvviRex.scenProcBatchRunner
                 case UserVariableType.QMID6Name:
                 case UserVariableType.QMID7Name:
                     {
-                        // The enum values of the QMID names start at 200, so the offset is the
-                        // orientation.
-                        int orientation = Convert.ToInt32(userVarType) - 200;
-                        return TerrainLod.QMIDName(TileCenter, orientation);
+                        // The QMID names follow QMID0Name in order, so the offset is the QMID level.
+                        int qmidLevel = userVarType - UserVariableType.QMID0Name;
+                        return TerrainLod.QMIDName(TileCenter, qmidLevel);
                     }
                 case UserVariableType.CustomGroup1:
                 case UserVariableType.CustomGroup2:
@@ -189,18 +187,15 @@ namespace EvviRex.scenProcBatchRunner
                 case UserVariableType.CustomGroup5:
                 case UserVariableType.CustomGroup6:
                     {
-                        // Index = enum value - 10, so CustomGroup1 must have the value 10 for it
-                        // to read slot 0.
-                        int cga = Convert.ToInt32(userVarType) - NUM_USERVAR;
-                        return CustomGroupAttributes[cga];
+                        // The group values follow CustomGroup1 in order, which reads slot 0.
+                        return CustomGroupAttributes[userVarType - UserVariableType.CustomGroup1];
                     }
                 case UserVariableType.CustomScript1:
                 case UserVariableType.CustomScript2:
                 case UserVariableType.CustomScript3:
                     {
-                        // Index = enum value - 20, so CustomScript1 must have the value 20.
-                        int csa = Convert.ToInt32(userVarType) - (NUM_USERVAR * 2);
-                        return CustomScriptAttributes[csa];
+                        // The script values follow CustomScript1 in order, which reads slot 0.
+                        return CustomScriptAttributes[userVarType - UserVariableType.CustomScript1];
                     }
             }
 

@@ -128,8 +128,7 @@ namespace EvviRex.scenProcBatchRunner
             int index = lstWorker.SelectedIndex;
 
             lstWorker.Items.Clear();
-            object[] workerArray = batchRunner.Workers.ToArray();
-            lstWorker.Items.AddRange(workerArray);
+            lstWorker.Items.AddRange(batchRunner.Workers.ToArray());
 
             // A saved index of -1 also passes this check and leaves nothing selected. An index
             // beyond a shrunken list is dropped.
@@ -151,7 +150,7 @@ namespace EvviRex.scenProcBatchRunner
         {
             // This runs on every update tick (250 ms), so a change made in the options dialog
             // takes effect within a tick without a restart.
-            UpdateEmailNoticationSettings();
+            UpdateEmailNotificationSettings();
             // The button is synced back from the runner because the runner's processing flag can
             // change without this button being clicked.
             cmdProcessQueue.Checked = batchRunner.ProcessQueue;
@@ -406,18 +405,18 @@ namespace EvviRex.scenProcBatchRunner
         {
             // The SMTP server, user and password all come from user settings, and SSL is always
             // on.
-            using (SmtpClient sender = new SmtpClient(scenProcBatchRunnerSettings.Default.SMTPServer)
+            using (SmtpClient smtpClient = new SmtpClient(scenProcBatchRunnerSettings.Default.SMTPServer)
             {
                 EnableSsl = true,
                 Credentials = new NetworkCredential(scenProcBatchRunnerSettings.Default.SMTPUser, scenProcBatchRunnerSettings.Default.SMTPPassword),
                 DeliveryMethod = SmtpDeliveryMethod.Network
             })
             {
-                sender.Send(msg);
+                smtpClient.Send(msg);
             }
         }
 
-        void UpdateEmailNoticationSettings()
+        void UpdateEmailNotificationSettings()
         {
             timNotification.Enabled = scenProcBatchRunnerSettings.Default.EmailNotifications;
             // NotificationInterval is in minutes and Interval is in milliseconds, so a setting of

@@ -139,15 +139,15 @@ namespace EvviRex.scenProcBatchRunner {
 		}
 
 		public static Workflow Load(string filename) {
-			Workflow ws;
+			Workflow workflow;
 			using (FileStream fs = new FileStream(filename, FileMode.Open)) {
 				DataContractSerializer ser = new DataContractSerializer(typeof(Workflow));
-				ws = (Workflow)ser.ReadObject(fs);
+				workflow = (Workflow)ser.ReadObject(fs);
 			}
-			ws.Filename = filename;
+			workflow.Filename = filename;
 			// ActiveTiles is not a data member, so it is null after reading and must be recreated.
-			ws.ActiveTiles = new List<WorkflowTile>();
-			return ws;
+			workflow.ActiveTiles = new List<WorkflowTile>();
+			return workflow;
 		}
 
 		public List<WorkflowTile> GetNextTile() {

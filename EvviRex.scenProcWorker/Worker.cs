@@ -64,7 +64,7 @@ namespace EvviRex.scenProcWorker
         {
             timeoutTimer = new Timer();
             timeoutTimer.Enabled = false;
-            timeoutTimer.Elapsed += TimeoutTimerOnElapsed; ;
+            timeoutTimer.Elapsed += TimeoutTimerOnElapsed;
         }
 
         /// <summary>
@@ -213,11 +213,11 @@ namespace EvviRex.scenProcWorker
 
         private void CheckSettings()
         {
-            var wrapper1 = new FSUtilsSettingsWrapper();
-            wrapper1.AutoDetectSettings();
+            var fsUtilsSettings = new FSUtilsSettingsWrapper();
+            fsUtilsSettings.AutoDetectSettings();
 
-            var wrapper2 = new ObjectWriterSettingsWrapper();
-            wrapper2.AutoDetectSettings();
+            var objectWriterSettings = new ObjectWriterSettingsWrapper();
+            objectWriterSettings.AutoDetectSettings();
 
             // Applies to every job this worker runs.
             scenProcDataModelSettings.Default.UseExperimentalSteps = true;
