@@ -221,38 +221,38 @@ namespace EvviRex.scenProc
         /// <summary>
         /// This maps normalized texture coordinates, with Y pointing up, to picture-box pixels. The
         /// image is taken to fill the box width and be centred vertically. For example, a 300x400
-        /// box with a 200x100 image gives aspect 0.5, y 150 and y0 275, so the point (0.5, 0.5)
+        /// box with a 200x100 image gives aspect 0.5, height 150 and bottom 275, so the point (0.5, 0.5)
         /// maps to (150, 200).
         /// </summary>
         private PointF PointToPictureBox(PointF point)
         {
             float aspect = Convert.ToSingle(picWindows.Image.Height) / Convert.ToSingle(picWindows.Image.Width);
-            float x = picWindows.Width;
-            float y = aspect * picWindows.Width;
-            float y0 = 0.5f * (picWindows.Height + y);
-            return new PointF(x * point.X, y0 - y * point.Y);
+            float width = picWindows.Width;
+            float height = aspect * picWindows.Width;
+            float bottom = 0.5f * (picWindows.Height + height);
+            return new PointF(width * point.X, bottom - height * point.Y);
         }
 
         private RectangleF WindowToPictureBox(RectangleF window)
         {
             float aspect = Convert.ToSingle(picWindows.Image.Height) / Convert.ToSingle(picWindows.Image.Width);
-            float x = picWindows.Width;
-            float y = aspect * picWindows.Width;
-            float y0 = 0.5f * (picWindows.Height + y);
+            float width = picWindows.Width;
+            float height = aspect * picWindows.Width;
+            float bottom = 0.5f * (picWindows.Height + height);
             // The Y flip uses the window's top edge, Y plus Height, because screen rectangles grow
             // downward while texture rectangles grow upward.
-            return new RectangleF(x * window.X, y0 - y * (window.Y + window.Height), x * window.Width, y * window.Height);
+            return new RectangleF(width * window.X, bottom - height * (window.Y + window.Height), width * window.Width, height * window.Height);
         }
 
         private RectangleF PictureBoxToWindow(RectangleF picBox)
         {
             float aspect = Convert.ToSingle(picWindows.Image.Height) / Convert.ToSingle(picWindows.Image.Width);
-            float x = picWindows.Width;
-            float y = aspect * picWindows.Width;
-            float y0 = 0.5f * (picWindows.Height + y);
+            float width = picWindows.Width;
+            float height = aspect * picWindows.Width;
+            float bottom = 0.5f * (picWindows.Height + height);
             // This is the inverse of WindowToPictureBox. Its result is in the same normalized
             // units stored in BuildingTexture.Windows.
-            return new RectangleF(picBox.X / x, (y0 - picBox.Height - picBox.Y) / y, picBox.Width / x, picBox.Height / y);
+            return new RectangleF(picBox.X / width, (bottom - picBox.Height - picBox.Y) / height, picBox.Width / width, picBox.Height / height);
         }
 
         private void picWindows_Paint(object sender, PaintEventArgs e)
@@ -266,13 +266,11 @@ namespace EvviRex.scenProc
                     // drawn as a horizontal dashed line across the full width.
                     float h = Convert.ToSingle(_currentBuildingTexture.GroundFloorHeight / _currentBuildingTexture.MaximumSegmentHeight); 
 
-                    PointF p1 = new PointF(0.0f, h);
-                    PointF p2 = new PointF(1.0f, h);
-                    PointF p11 = PointToPictureBox(p1);
-                    PointF p12 = PointToPictureBox(p2);
+                    PointF lineStart = PointToPictureBox(new PointF(0.0f, h));
+                    PointF lineEnd = PointToPictureBox(new PointF(1.0f, h));
                     using Pen pen = new Pen(Color.Yellow, 2);
                     pen.DashStyle = DashStyle.Dash;
-                    e.Graphics.DrawLine(pen, p11.X, p11.Y, p12.X, p12.Y);
+                    e.Graphics.DrawLine(pen, lineStart.X, lineStart.Y, lineEnd.X, lineEnd.Y);
                 }
 
                 foreach (RectangleF window in _currentBuildingTexture.Windows)
@@ -285,10 +283,10 @@ namespace EvviRex.scenProc
                         // window at (0.2, 0.3) sized 0.1x0.1 with offsets 0.05 becomes (0.15,
                         // 0.25) sized 0.2x0.2.
                         extendedWindow.Inflate(_currentBuildingTexture.WindowOffSetX, _currentBuildingTexture.WindowOffsetY);
-                        RectangleF p1 = WindowToPictureBox(extendedWindow);
+                        RectangleF extendedRect = WindowToPictureBox(extendedWindow);
                         using Pen pen = new Pen(Color.OrangeRed, 2);
                         pen.DashStyle = DashStyle.Dash;
-                        e.Graphics.DrawRectangle(pen, p1.X, p1.Y, p1.Width, p1.Height);
+                        e.Graphics.DrawRectangle(pen, extendedRect.X, extendedRect.Y, extendedRect.Width, extendedRect.Height);
                     }
 
                     RectangleF r = WindowToPictureBox(window);
@@ -448,7 +446,7 @@ namespace EvviRex.scenProc
                         }
                     }
 
-                    Rectangle r = new Rectangle(2 + NumTileX * tx, offset + 2 + TileSizeY * ty, NumTileX - 2, TileSizeY - 2);
+                    Rectangle r = new Rectangle(2 + TileSizeX * tx, offset + 2 + TileSizeY * ty, TileSizeX - 2, TileSizeY - 2);
 
                     if (_currentBuildingTexture != null)
                     {
@@ -456,18 +454,18 @@ namespace EvviRex.scenProc
 
                         // The scaled percentage is clamped to 1 so that the colour components stay
                         // within 0..255.
-                        double facilitated = Math.Min(1.0f, scaled);
+                        double clamped = Math.Min(1.0f, scaled);
 
                         Color c;
                         // This is a red-yellow-green ramp. A value of 0 gives (255, 0, 0), 0.5
                         // gives (255, 255, 0) and 1 gives (0, 255, 0).
-                        if (facilitated > 0.5)
+                        if (clamped > 0.5)
                         {
-                            c = Color.FromArgb(Convert.ToInt32(255 * (1 - facilitated) * 2), 0xFF, 0x00);
+                            c = Color.FromArgb(Convert.ToInt32(255 * (1 - clamped) * 2), 0xFF, 0x00);
                         }
                         else
                         {
-                            c = Color.FromArgb(0xFF, Convert.ToInt32(510 * facilitated), 0x00);
+                            c = Color.FromArgb(0xFF, Convert.ToInt32(510 * clamped), 0x00);
                         }
 
                         using SolidBrush brush = new SolidBrush(c);
@@ -484,8 +482,8 @@ namespace EvviRex.scenProc
             {
                 // A tick is drawn every 4 columns, which is 64 px. The five labels read 0, max/4,
                 // max/2, 3max/4 and max.
-                g.DrawLine(Pens.Black, i * 4 * NumTileX + 1, offset, i * 4 * NumTileX + 1, offset + 4);
-                g.DrawString((i * maxLength / 4).ToString(), SystemFonts.DefaultFont, Brushes.Black, i * 4 * NumTileX, offset + 10);
+                g.DrawLine(Pens.Black, i * 4 * TileSizeX + 1, offset, i * 4 * TileSizeX + 1, offset + 4);
+                g.DrawString((i * maxLength / 4).ToString(), SystemFonts.DefaultFont, Brushes.Black, i * 4 * TileSizeX, offset + 10);
             }
         }
 
@@ -495,22 +493,22 @@ namespace EvviRex.scenProc
             {
                 // The ticks sit just right of the 256 px chart, at the bottom, middle and top of
                 // the 8 rows. They are labelled 0, max/2 and max.
-                g.DrawLine(Pens.Black, 257, offset + (8 - 4 * i) * TileSizeY, 261, offset + (8 - 4 * i) * TileSizeY);
-                g.DrawString((i * maxLength / 2).ToString(), SystemFonts.DefaultFont, Brushes.Black, 257 + 7, offset + (8 - 4 * i) * TileSizeY - 8);
+                g.DrawLine(Pens.Black, 257, offset + (NumTileY - 4 * i) * TileSizeY, 261, offset + (NumTileY - 4 * i) * TileSizeY);
+                g.DrawString((i * maxLength / 2).ToString(), SystemFonts.DefaultFont, Brushes.Black, 257 + 7, offset + (NumTileY - 4 * i) * TileSizeY - 8);
             }
         }
 
         private void picQualityIndicator_Paint(object sender, PaintEventArgs e)
         {
-            double widthMax = 0;
-            double lengthMax = 0;
+            double maxLength = 0;
+            double maxHeight = 0;
 
             if (_currentBuildingTexture != null)
             {
-                widthMax = _currentBuildingTexture.MaximumSegmentLength;
+                maxLength = _currentBuildingTexture.MaximumSegmentLength;
                 // The Y range of the texture chart is the X range scaled by the texture aspect
                 // SizeY/SizeX. For example, length 20 with SizeX 1 and SizeY 0.5 gives 10.
-                lengthMax = widthMax * _currentBuildingTexture.SizeY / _currentBuildingTexture.SizeX;
+                maxHeight = maxLength * _currentBuildingTexture.SizeY / _currentBuildingTexture.SizeX;
             }
 
             using Font bold = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
@@ -519,17 +517,17 @@ namespace EvviRex.scenProc
             // gable without windows and 1 for the gable with windows, so each chart reaches green
             // at a different raw percentage.
             RenderQualityTiles(e.Graphics, BuildingTexture.MappingMode.Texture, 16, 2);
-            RenderLegendX(e.Graphics, widthMax, 16 + NumTileY * TileSizeY);
-            RenderLegendY(e.Graphics, lengthMax, 16);
+            RenderLegendX(e.Graphics, maxLength, 16 + NumTileY * TileSizeY);
+            RenderLegendY(e.Graphics, maxHeight, 16);
 
             e.Graphics.DrawString("Gable (no window)", bold, Brushes.Black, 0, NumTileY * TileSizeY + 48);
             RenderQualityTiles(e.Graphics, BuildingTexture.MappingMode.GableAspectCorrection, NumTileY * TileSizeY + 64, 4);
-            RenderLegendX(e.Graphics, widthMax, 256);
+            RenderLegendX(e.Graphics, maxLength, 256);
             RenderLegendY(e.Graphics, 60, NumTileY * TileSizeY + 64);
 
             e.Graphics.DrawString("Gable (window)", bold, Brushes.Black, 0, 2 * NumTileY * TileSizeY + 96);
             RenderQualityTiles(e.Graphics, BuildingTexture.MappingMode.GableWindowAspectCorrectionAndWindows, 2 * NumTileY * TileSizeY + 112, 1);
-            RenderLegendX(e.Graphics, widthMax, 400);
+            RenderLegendX(e.Graphics, maxLength, 400);
             RenderLegendY(e.Graphics, 60, 2 * NumTileY * TileSizeY + 112);
         }
 

@@ -116,10 +116,10 @@ namespace EvviRex.scenProc
                 // before and after the zoom change and shift the pan by the difference. At zoom 1,
                 // pan 0 and cursor x 200, the point is 200. At zoom 1.05 it becomes about 190, so
                 // the pan becomes -10, and 200 / 1.05 + 10 maps back to 200.
-                var scrollOffset = GetStepMousePosition(e.X, e.Y);
+                var pointBeforeZoom = GetStepMousePosition(e.X, e.Y);
                 UpdateStepZoom(0.05f * Math.Sign(e.Delta));
-                var scrollOffset2 = GetStepMousePosition(e.X, e.Y);
-                _stepPan = new Point(_stepPan.X - scrollOffset.X + scrollOffset2.X, _stepPan.Y - scrollOffset.Y + scrollOffset2.Y);
+                var pointAfterZoom = GetStepMousePosition(e.X, e.Y);
+                _stepPan = new Point(_stepPan.X - pointBeforeZoom.X + pointAfterZoom.X, _stepPan.Y - pointBeforeZoom.Y + pointAfterZoom.Y);
                 picSteps.Invalidate();
             }
         }
@@ -487,18 +487,19 @@ namespace EvviRex.scenProc
                 Brushes.Black, step.Position.X + 3, step.Position.Y + STEP_HEIGHT + 2);
 
             // Connectors are spaced evenly along the step height using integer division. With two
-            // inputs, 90 / 3 = 30 gives centres at +30 and +60. The -5 centres the 10 px circle.
+            // inputs, 90 / 3 = 30 gives centres at +30 and +60. Half the connector size centres its
+            // circle.
             var inputConnectorsDist = STEP_HEIGHT / (step.NumberOfInputConnectors + 1);
             for (var j = 0; j < step.NumberOfInputConnectors; j++)
             {
-                RenderConnector(step.Position.X - 5, step.Position.Y + ((j + 1) * inputConnectorsDist) - 5, step.InputConnectors[j].Validate(), false, g, step.InputConnectors[j]);
+                RenderConnector(step.Position.X - CONNECTOR_SIZE / 2, step.Position.Y + ((j + 1) * inputConnectorsDist) - CONNECTOR_SIZE / 2, step.InputConnectors[j].Validate(), false, g, step.InputConnectors[j]);
             }
             var outputConnectorDist = STEP_HEIGHT / (step.NumberOfOutputConnectors + 1);
             for (var j = 0; j < step.NumberOfOutputConnectors; j++)
             {
                 // Output connectors are always drawn as valid. The light grey fill marks the
                 // output currently previewed.
-                RenderConnector(step.Position.X + STEP_WIDTH - 5, step.Position.Y + ((j + 1) * outputConnectorDist) - 5, true, j == step.VisualizeOutputConnector, g, step.OutputConnectors[j]);
+                RenderConnector(step.Position.X + STEP_WIDTH - CONNECTOR_SIZE / 2, step.Position.Y + ((j + 1) * outputConnectorDist) - CONNECTOR_SIZE / 2, true, j == step.VisualizeOutputConnector, g, step.OutputConnectors[j]);
             }
         }
 
@@ -511,7 +512,7 @@ namespace EvviRex.scenProc
             g.DrawLine(pen, x0, y0, x1, y1);
         }
 
-        private void RenderConnector(int x, int y, bool valid, bool output, Graphics g, Connector connector)
+        private void RenderConnector(int x, int y, bool valid, bool visualized, Graphics g, Connector connector)
         {
             using var pen = new Pen(Color.Black);
             using var brush = new SolidBrush(Color.White);
@@ -523,7 +524,7 @@ namespace EvviRex.scenProc
             {
                 pen.Color = Color.Red;
             }
-            if (output)
+            if (visualized)
             {
                 brush.Color = Color.LightGray;
             }
@@ -574,14 +575,14 @@ namespace EvviRex.scenProc
         private void ReadGridCell()
         {
             //Read vector track that can be used for training purpose
-            var readVectorTrack = new ImportOgr();
+            var importOgr = new ImportOgr();
             var cellList = new List<GridCell>();
             foreach (var vectorFile in _textureFilter.GetTestVectors())
             {
                 // Extent order is min x; max x; min y; max y.
                 var bboxPars = string.Format("{0};{1};{2};{3}", _bbox.min.x, _bbox.max.x, _bbox.min.y, _bbox.max.y);
                 var pars = new[] { vectorFile, bboxPars, "*", "NOREPROJ" };
-                readVectorTrack.Process(cellList, pars);
+                importOgr.Process(cellList, pars);
             }
 
             // Only the first returned cell is used. With no vector data, an empty cell is used
@@ -733,15 +734,15 @@ namespace EvviRex.scenProc
         {
             //This is not the best solution since the whole 32S range is not visible...
             var bytes = mat.GetData();
-            byte[] newTrack = new byte[mat.Rows * mat.Cols];
-            for (int j = 0; j < newTrack.Length; j++)
+            byte[] lowBytes = new byte[mat.Rows * mat.Cols];
+            for (int j = 0; j < lowBytes.Length; j++)
             {
                 // Only the first byte of each 4-byte value is kept, which on a little-endian
                 // machine is the low byte. For example, a value of 300 (0x12C) shows as 44.
-                newTrack[j] = bytes[4 * j];
+                lowBytes[j] = bytes[4 * j];
             }
             Image<Gray, byte> mask = new Image<Gray, byte>(mat.Size);
-            mask.Mat.SetTo(newTrack);
+            mask.Mat.SetTo(lowBytes);
             mat = mask.Mat;
             return mask;
         }
@@ -755,21 +756,21 @@ namespace EvviRex.scenProc
         {
             if (chkMergeResults.Checked)
             {
-                Image<Rgb, byte> img2;
+                Image<Rgb, byte> resultImage;
                 if (imageBox.Image is Image<Gray, byte>)
                 {
                     Image<Gray, byte>[] mergeChannels = new Image<Gray, byte>[3];
                     mergeChannels[0] = imageBox.Image as Image<Gray, byte>;
                     mergeChannels[1] = new Image<Gray, byte>(mergeChannels[0].Width, mergeChannels[0].Height, new Gray(255));
                     mergeChannels[2] = new Image<Gray, byte>(mergeChannels[0].Width, mergeChannels[0].Height, new Gray(255));
-                    img2 = new Image<Rgb, byte>(mergeChannels);
+                    resultImage = new Image<Rgb, byte>(mergeChannels);
                 }
                 else
                 {
-                    img2 = imageBox.Image as Image<Rgb, byte>;
+                    resultImage = imageBox.Image as Image<Rgb, byte>;
                 }
 
-                SetImageBoxImage(imageBox, _inputImage.Convert<Rgb, byte>().AddWeighted(img2, 0.5, 0.5, 0));
+                SetImageBoxImage(imageBox, _inputImage.Convert<Rgb, byte>().AddWeighted(resultImage, 0.5, 0.5, 0));
             }
         }
 
@@ -778,9 +779,9 @@ namespace EvviRex.scenProc
             var splits = image.Split();
 
             // The new mat is 8-bit with four channels. Channels beyond index 3 are discarded.
-            var img2 = new Mat(image.Size, DepthType.Cv8U, 4);
-            CvInvoke.Merge(new VectorOfMat(splits[0], splits[1], splits[2], splits[3]), img2);
-            return img2;
+            var fourChannelMat = new Mat(image.Size, DepthType.Cv8U, 4);
+            CvInvoke.Merge(new VectorOfMat(splits[0], splits[1], splits[2], splits[3]), fourChannelMat);
+            return fourChannelMat;
         }
 
         private void PgdStepPropertiesPropertyValueChanged(object s, PropertyValueChangedEventArgs e)
@@ -1259,7 +1260,7 @@ namespace EvviRex.scenProc
 
             pgdStepProperties.SelectedObject = _selectedStep;
 
-            SelectConnector(e);
+            StartNewConnection(e);
 
             UpdateEnabled();
             UpdateImage();
@@ -1271,7 +1272,7 @@ namespace EvviRex.scenProc
         /// input. Pressing on a connected input detaches it and continues dragging from its output,
         /// so an existing connection can be moved. Pressing on an output starts a normal line.
         /// </summary>
-        private void SelectConnector(MouseEventArgs e)
+        private void StartNewConnection(MouseEventArgs e)
         {
             _newConnectionConnector = null;
             if (e.Button == MouseButtons.Left)
@@ -1435,13 +1436,12 @@ namespace EvviRex.scenProc
                     var ctors = t.GetConstructors();
                     if (ctors.Length > 0)
                     {
-                        object[] ctorParams = new object[0];
-                        var newStep = (Step)ctors[0].Invoke(ctorParams);
+                        var newStep = (Step)ctors[0].Invoke(new object[0]);
                         if (newStep.StepName() == e.ClickedItem.Text)
                         {
-                            // Centres the 80 x 90 step on the canvas point of the last mouse move
-                            // over the canvas.
-                            newStep.Position = new Point(_mousePosition.X - 40, _mousePosition.Y - 45);
+                            // Centres the step on the canvas point of the last mouse move over the
+                            // canvas.
+                            newStep.Position = new Point(_mousePosition.X - STEP_WIDTH / 2, _mousePosition.Y - STEP_HEIGHT / 2);
                             _textureFilter.AddDetectionStep(newStep);
                             _updateDictionaries = true;
                             UpdateStepsPictureSize();
@@ -1462,7 +1462,7 @@ namespace EvviRex.scenProc
         {
             var scenProcAssembly = Assembly.Load(new AssemblyName("EvviRex.scenProc.DataModel"));
             var type = typeof(Step);
-            var list = new Dictionary<string, Image>();
+            var stepIcons = new Dictionary<string, Image>();
             foreach (Type t in scenProcAssembly.GetTypes())
             {
                 if (type.IsAssignableFrom(t) && t != type && !t.IsAbstract)
@@ -1470,8 +1470,7 @@ namespace EvviRex.scenProc
                     var ctors = t.GetConstructors();
                     if (ctors.Length > 0)
                     {
-                        object[] ctorParams = new object[0];
-                        var newStep = (Step)ctors[0].Invoke(ctorParams);
+                        var newStep = (Step)ctors[0].Invoke(new object[0]);
                         if (!(newStep is InputImage) && !(newStep is OutputImage) && !newStep.Deprecated())
                         {
                             // These output types are offered only while the chain has none of that
@@ -1482,12 +1481,12 @@ namespace EvviRex.scenProc
                                 {
                                     // Dictionary.Add throws on a repeated key, so step names must
                                     // be unique among the listed types.
-                                    list.Add(newStep.StepName(), newStep.Icon());
+                                    stepIcons.Add(newStep.StepName(), newStep.Icon());
                                 }
                             }
                             else
                             {
-                                list.Add(newStep.StepName(), newStep.Icon());
+                                stepIcons.Add(newStep.StepName(), newStep.Icon());
                             }
                         }
                     }
@@ -1495,12 +1494,12 @@ namespace EvviRex.scenProc
             }
 
             mnuSteps.Items.Clear();
-            var stepNames = list.Keys.ToList();
+            var stepNames = stepIcons.Keys.ToList();
             // Menu entries are sorted by step name.
             stepNames.Sort();
             foreach (var stepName in stepNames)
             {
-                mnuSteps.Items.Add(stepName, list[stepName]);
+                mnuSteps.Items.Add(stepName, stepIcons[stepName]);
             }
         }
 
@@ -1648,7 +1647,7 @@ namespace EvviRex.scenProc
         /// Returns the group with this header, creating it if needed, so each image has exactly one
         /// group.
         /// </summary>
-        private ListViewGroup FindGround(string groupName)
+        private ListViewGroup FindGroup(string groupName)
         {
             foreach (ListViewGroup grp in lstSamplePoints.Groups)
             {
@@ -1664,12 +1663,12 @@ namespace EvviRex.scenProc
             return group;
         }
 
-        private void AddPointToSampleList(SamplePoint point, string group)
+        private void AddPointToSampleList(SamplePoint point, string groupName)
         {
             var itm = new ListViewItem();
             itm.Text = point.ToString();
             itm.Tag = point;
-            itm.Group = FindGround(group);
+            itm.Group = FindGroup(groupName);
             // Text colour uses the same class coding as the overlay.
             itm.ForeColor = point.Class == 1 ? Color.DarkGreen : Color.DarkRed;
             lstSamplePoints.Items.Add(itm);
