@@ -68,21 +68,21 @@ namespace EvviRex.scenProc
         /// </summary>
         private void UpdateOutput()
         {
-            double lat = System.Convert.ToDouble(this.txtLat.Value);
-            Vector3D coordinate = new Vector3D(System.Convert.ToDouble(this.txtLon.Value), lat, 0);
-            int level = System.Convert.ToInt32(this.cmbLOD.SelectedItem);
+            double lat = Convert.ToDouble(this.txtLat.Value);
+            Vector3D coordinate = new Vector3D(Convert.ToDouble(this.txtLon.Value), lat, 0);
+            int lod = Convert.ToInt32(this.cmbLOD.SelectedItem);
 
             // The level passed is LOD + 2, e.g. LOD 8 gives 10, the same as the digit count that
             // txtName_TextChanged maps to that LOD.
-            var terrainTile = TerrainLod.GetFromCenterCoordinate(coordinate, level + 2);
+            var terrainTile = TerrainLod.GetFromCenterCoordinate(coordinate, lod + 2);
 
             this.txtName.Text = terrainTile.Name;
             // Setting a NumericUpDown Value outside its Minimum/Maximum (±90 latitude, ±180
             // longitude) throws.
-            this.txtLatMin.Value = System.Convert.ToDecimal(terrainTile.Extends.min.y);
-            this.txtLatMax.Value = System.Convert.ToDecimal(terrainTile.Extends.max.y);
-            this.txtLonMin.Value = System.Convert.ToDecimal(terrainTile.Extends.min.x);
-            this.txtLonMax.Value = System.Convert.ToDecimal(terrainTile.Extends.max.x);
+            this.txtLatMin.Value = Convert.ToDecimal(terrainTile.Extends.min.y);
+            this.txtLatMax.Value = Convert.ToDecimal(terrainTile.Extends.max.y);
+            this.txtLonMin.Value = Convert.ToDecimal(terrainTile.Extends.min.x);
+            this.txtLonMax.Value = Convert.ToDecimal(terrainTile.Extends.max.x);
         }
 
         /// <summary>
@@ -130,13 +130,13 @@ namespace EvviRex.scenProc
             {
                 // The tile is parsed first because selecting the LOD runs UpdateOutput, which
                 // rewrites txtName.
-                var lod = TerrainLod.GetFromString(this.txtName.Text);
+                var tile = TerrainLod.GetFromString(this.txtName.Text);
 
                 this.cmbLOD.SelectedIndex = this.txtName.Text.Length - 5;
                 // Each assignment raises ValueChanged and recomputes the output, so the name box
                 // is rewritten from the tile centre.
-                this.txtLon.Value = System.Convert.ToDecimal(lod.Extends.Center.x);
-                this.txtLat.Value = System.Convert.ToDecimal(lod.Extends.Center.y);
+                this.txtLon.Value = Convert.ToDecimal(tile.Extends.Center.x);
+                this.txtLat.Value = Convert.ToDecimal(tile.Extends.Center.y);
             }
         }
 

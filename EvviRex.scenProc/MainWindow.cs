@@ -42,7 +42,7 @@ namespace EvviRex.scenProc
 
         private bool unsavedChanges;
         
-        private int firstLoad;
+        private int documentChangesToIgnore;
 
         private readonly List<string> batchVariables;
 
@@ -126,8 +126,7 @@ namespace EvviRex.scenProc
         {
             if (scenProcSettings.Default.CheckForUpdateAtStartUp)
             {
-                CheckForUpdate checkForUpdate = new CheckForUpdate();
-                checkForUpdate.Perform(scenProcSettings.Default.CheckForUpdateUnstable);
+                new CheckForUpdate().Perform(scenProcSettings.Default.CheckForUpdateUnstable);
             }
         }
 
@@ -195,7 +194,7 @@ namespace EvviRex.scenProc
                     // they are invalid.
                     if (!optionsForm.AreSettingsValid())
                     {
-                        System.Windows.Forms.MessageBox.Show("Some options are invalid, please correct them before using scenProc.", "scenProc options", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("Some options are invalid, please correct them before using scenProc.", "scenProc options", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         optionsForm.ShowDialog();
                     }
                 }
@@ -227,7 +226,7 @@ namespace EvviRex.scenProc
 
             // The next two DocumentChanged events are not counted as edits, so loading a file does
             // not mark it unsaved.
-            firstLoad = 2;
+            documentChangesToIgnore = 2;
 
             // Scan results from the previously loaded file are dropped.
             AttributeSummaryDictionary.Instance.Clear();
@@ -496,14 +495,14 @@ namespace EvviRex.scenProc
                 attributes = line.Split('|');
             }
 
-            // Each attribute takes up its length plus one separator, so tCol is the column just
-            // past its delimiter. Example: in "Cmd|ab|c" with col 5, tCol becomes 4 and then 7, so
+            // Each attribute takes up its length plus one separator, so attributeEnd is the column just
+            // past its delimiter. Example: in "Cmd|ab|c" with col 5, attributeEnd becomes 4 and then 7, so
             // "ab" is returned. Returns null when col lies past the last attribute.
-            int tCol = 0;
+            int attributeEnd = 0;
             for (int c = 0; c < attributes.Length; c++)
             {
-                tCol += attributes[c].Length + 1;
-                if (col < tCol)
+                attributeEnd += attributes[c].Length + 1;
+                if (col < attributeEnd)
                 {
                     return attributes[c];
                 }
@@ -512,9 +511,9 @@ namespace EvviRex.scenProc
             return null;
         }
 
-        private StepArgument GetCurrentAttribute(int col, string line)
+        private StepArgument GetCurrentAttribute(int col, string lineText)
         {
-            int index = line.IndexOf('|');
+            int index = lineText.IndexOf('|');
 
             // A line without any '|' has no arguments to look up.
             if (index == -1)
@@ -522,27 +521,27 @@ namespace EvviRex.scenProc
                 return null;
             }
 
-            string command = line.Substring(0, index);
+            string command = lineText.Substring(0, index);
 
             // Counting starts at -1, so the first '|' before the caret gives index 0, the first
             // argument after the step name. Example: "Cmd|a|b" with col 5 counts one '|' and looks
             // up argument 0. With col 2 the caret is still inside the step name and null is
             // returned.
-            int attribute = -1;
+            int argumentIndex = -1;
             for (int c = 0; c < col; c++)
             {
-                if (line[c] == '|')
+                if (lineText[c] == '|')
                 {
-                    attribute++;
+                    argumentIndex++;
                 }
             }
 
-            if (attribute == -1)
+            if (argumentIndex == -1)
             {
                 return null;
             }
 
-            return this.scenProc.GetAttribute(command, attribute);
+            return this.scenProc.GetAttribute(command, argumentIndex);
         }
         
         // Code completion
@@ -605,9 +604,9 @@ namespace EvviRex.scenProc
         private void txtConfiguration_DocumentChanged(object sender, DocumentEventArgs e)
         {
             // Counts down the events left over from a load; see LoadConfiguration.
-            if (this.firstLoad > 0)
+            if (this.documentChangesToIgnore > 0)
             {
-                this.firstLoad--;
+                this.documentChangesToIgnore--;
             }
             else
             {
@@ -670,12 +669,12 @@ namespace EvviRex.scenProc
         {
             int count = 0;
 
-            bool foundMissing = true;
+            bool foundPlaceholder = true;
 
             IDocument document = this.txtConfiguration.Document;
-            while (foundMissing)
+            while (foundPlaceholder)
             {
-                foundMissing = false;
+                foundPlaceholder = false;
 
                 // The scan restarts from the first line for each number, because placeholders may
                 // appear anywhere in the file.
@@ -690,7 +689,7 @@ namespace EvviRex.scenProc
                     if (!lineText.StartsWith("#") && lineText.Contains(batchVar))
                     {
                         count++;
-                        foundMissing = true;
+                        foundPlaceholder = true;
                         break;
                     }
                 }
@@ -720,10 +719,10 @@ namespace EvviRex.scenProc
                     // and the run output. RunConfiguration(false) keeps these messages.
                     eventLog1.ClearEventLog();
 
-                    int batchVars = GetNumberBatchVariables();
+                    int requiredBatchVariables = GetNumberBatchVariables();
                     // Too few values stops the batch run and closes the window. Too many only
                     // gives a warning.
-                    if (batchVars > batchVariables.Count)
+                    if (requiredBatchVariables > batchVariables.Count)
                     {
                         RaiseEventLogMessage("Not enough batch variables provided", EventLogLevel.Error);
 
@@ -731,9 +730,9 @@ namespace EvviRex.scenProc
 
                         return;
                     }
-                    else if (batchVars < batchVariables.Count)
+                    else if (requiredBatchVariables < batchVariables.Count)
                     {
-                        RaiseEventLogMessage($"More batch variables provided than expected, only {batchVars} will be used", EventLogLevel.Warning);
+                        RaiseEventLogMessage($"More batch variables provided than expected, only {requiredBatchVariables} will be used", EventLogLevel.Warning);
                     }
 
                     this.scenProc.SetBatchVariables(batchVariables.ToArray());
@@ -978,7 +977,7 @@ namespace EvviRex.scenProc
                 // saved to it.
                 this.RaiseEventLogMessage($"File not found or no access: {spcFilename}", EventLogLevel.Error);
                 spcFilename = openFilename;
-                firstLoad = 0;
+                documentChangesToIgnore = 0;
                 if (spcFilename != null)
                 {
                     SceneryProcessor.SetWorkingFolder(spcFilename);
@@ -1103,8 +1102,7 @@ namespace EvviRex.scenProc
 
         private void histogramFilterEditorToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TextureFilterEditor textureFilterEditor = new TextureFilterEditor();
-            textureFilterEditor.Show();
+            new TextureFilterEditor().Show();
         }
 
         private void closeTimer_Tick(object sender, EventArgs e)
@@ -1167,8 +1165,7 @@ namespace EvviRex.scenProc
 
         private void autogenMergeToolToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AutogenMergeToolForm autogenMergeToolForm = new AutogenMergeToolForm();
-            autogenMergeToolForm.Show();
+            new AutogenMergeToolForm().Show();
         }
 
         private void CmdRedoClick(object sender, EventArgs e)
@@ -1403,14 +1400,12 @@ namespace EvviRex.scenProc
 
         private void LODQMIDCalculatoToolStripMenuItemClick(object sender, EventArgs e)
         {
-            LodQmidCalculatorForm lodQmidCalculatorForm = new LodQmidCalculatorForm();
-            lodQmidCalculatorForm.Show();
+            new LodQmidCalculatorForm().Show();
         }
 
         private void BuildingTextureConfigurationEditorToolStripMenuItemClick(object sender, EventArgs e)
         {
-            BuildingTextureConfigEditor buildingTextureConfigEditor = new BuildingTextureConfigEditor();
-            buildingTextureConfigEditor.Show();
+            new BuildingTextureConfigEditor().Show();
         }
 
         #region Custom events

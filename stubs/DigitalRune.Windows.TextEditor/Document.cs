@@ -1,4 +1,4 @@
-// Stand-in for DigitalRune.Windows.TextEditor: a small working replacement of the editor control, on a Windows Forms text box, with only the members 004 calls.
+// Stand-in for DigitalRune.Windows.TextEditor: a small working replacement of the editor control, on a Windows Forms text box, with only the members the configuration editor calls.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -109,12 +109,12 @@ namespace DigitalRune.Windows.TextEditor.Document
         {
             get
             {
-                Cut();
+                SplitLines();
                 return lines;
             }
         }
 
-        private void Cut()
+        private void SplitLines()
         {
             if (lines != null)
             {
@@ -140,7 +140,7 @@ namespace DigitalRune.Windows.TextEditor.Document
 
         public string GetText(ISegment segment)
         {
-            Cut();
+            SplitLines();
             return text.Substring(segment.Offset, segment.Length);
         }
 

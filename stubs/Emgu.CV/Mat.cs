@@ -95,15 +95,15 @@ namespace Emgu.CV
         {
             get
             {
-                var argb = ConvertChannels(4);
+                var rgba = ConvertChannels(4);
                 var bitmap = new Bitmap(Cols, Rows, PixelFormat.Format32bppArgb);
-                var bgra = new byte[argb.Data.Length];
+                var bgra = new byte[rgba.Data.Length];
                 for (var i = 0; i < bgra.Length; i += 4)
                 {
-                    bgra[i] = argb.Data[i + 2];
-                    bgra[i + 1] = argb.Data[i + 1];
-                    bgra[i + 2] = argb.Data[i];
-                    bgra[i + 3] = argb.Data[i + 3];
+                    bgra[i] = rgba.Data[i + 2];
+                    bgra[i + 1] = rgba.Data[i + 1];
+                    bgra[i + 2] = rgba.Data[i];
+                    bgra[i + 3] = rgba.Data[i + 3];
                 }
                 var bits = bitmap.LockBits(new Rectangle(0, 0, Cols, Rows), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
                 for (var y = 0; y < Rows; y++)

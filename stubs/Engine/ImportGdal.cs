@@ -1,6 +1,5 @@
 // Stand-in for the engine's GDAL raster import step: reads an image System.Drawing opens into a new grid cell.
 using System.Collections.Generic;
-using EvviRex.Geometry;
 using EvviRex.scenProc.DataModel;
 
 namespace EvviRex.scenProc.Steps
@@ -12,7 +11,7 @@ namespace EvviRex.scenProc.Steps
         /// </summary>
         public void Process(List<GridCell> cells, string[] args)
         {
-            var image = ImageHelper.ReadImage(args[0], out BoundingBox bbox);
+            var image = ImageHelper.ReadImage(args[0], out _);
             if (image != null)
             {
                 var cell = new GridCell();
